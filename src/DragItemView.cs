@@ -104,7 +104,7 @@ public class DragItemView : SfContentView
 
             // Padding is applied only when item borders are shown and only to data items; group
             // headers and other item types keep the base layout.
-            if (SfListViewHelper.CanShowBorder(listView) && this.ListViewItem.ListViewItemInfo.ItemType == ListViewItemType.Item)
+            if (SfListViewHelper.CanShowBorder(listView) && this.ListViewItem.ListViewItemInfo.ItemType == ItemType.Item)
             {
                 // For example, ItemPadding 4 on every side turns bounds (0, 0, 200, 50) into (4,
                 // 4, 192, 42).
@@ -138,7 +138,7 @@ public class DragItemView : SfContentView
     {
         if (this.ListViewItem != null && this.ListViewItem.ListViewItemInfo != null && this.ListViewItem.ListViewItemInfo.ListView != null)
         {
-            if (this.Content != null && this.ListViewItem.ListViewItemInfo.ItemType == ListViewItemType.Item)
+            if (this.Content != null && this.ListViewItem.ListViewItemInfo.ItemType == ItemType.Item)
             {
                 Size sizeconstraint = new Size(widthConstraint, heightConstraint);
                 var listView = this.ListViewItem.ListViewItemInfo.ListView;
@@ -197,7 +197,7 @@ public class DragItemView : SfContentView
     {
         // Only data items with borders enabled get a border; every other case draws the selection
         // fill with square corners.
-        if (this.ListViewItem != null && this.ListViewItem.ListViewItemInfo != null && SfListViewHelper.CanShowBorder(this.ListViewItem.ListViewItemInfo.ListView) && this.ListViewItem.ListViewItemInfo.ItemType == ListViewItemType.Item)
+        if (this.ListViewItem != null && this.ListViewItem.ListViewItemInfo != null && SfListViewHelper.CanShowBorder(this.ListViewItem.ListViewItemInfo.ListView) && this.ListViewItem.ListViewItemInfo.ItemType == ItemType.Item)
         {
             this.RenderBorder(canvas, dirtyRect, this.ListViewItem.ListViewItemInfo.ListView);
         }

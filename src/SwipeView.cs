@@ -350,7 +350,7 @@ namespace Syncfusion.Maui.ListView
             if (view.Handler == null)
                 return;
 
-
+#if WINDOWS
 
             if (view.ClipRect != Rect.Zero)
             {
@@ -364,7 +364,7 @@ namespace Syncfusion.Maui.ListView
                 var nativeView = view.Handler.PlatformView as UIElement;
                 nativeView!.Clip = null;
             }
-
+#endif
         }
         #endregion
     }

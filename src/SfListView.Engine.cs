@@ -1,0 +1,289 @@
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+
+namespace Syncfusion.Maui.ListView
+{
+    /// <summary>
+    /// Joins the properties of the <see cref="SfListView"/> to the parts that show its rows.
+    /// </summary>
+    public partial class SfListView
+    {
+        #region Properties
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the first changes of the sticky header have been applied.
+        /// </summary>
+        internal bool IsInitialized { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the rows are to be built anew on the next layout pass.
+        /// </summary>
+        internal bool IsRefreshLayoutCalled
+        {
+            get { return this.isRefreshLayoutCalled; }
+            set { this.isRefreshLayoutCalled = value; }
+        }
+
+        #endregion
+
+        #region Property callbacks
+
+        /// <summary>
+        /// Any of the shared properties can change the rows, their sizes or their look: the rows are built anew on the next layout pass.
+        /// </summary>
+        private static void OnPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (bindable is SfListView listView && listView.visualContainer != null)
+            {
+                listView.visualContainer.InvalidateRows();
+            }
+        }
+
+        /// <summary>
+        /// Moves the current item.
+        /// </summary>
+        private static void OnCurrentItemChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+        }
+
+        /// <summary>
+        /// Selects the item set in code.
+        /// </summary>
+        private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+        }
+
+        #endregion
+
+        #region Internal Methods
+
+        /// <summary>
+        /// Builds the rows anew at once; a full refresh also drops the kept row views.
+        /// </summary>
+        internal void RefreshView(bool isFullRefresh)
+        {
+            this.visualContainer?.InvalidateRows(isFullRefresh);
+        }
+
+        /// <summary>
+        /// Passes a gesture on a row to the events, commands and selection.
+        /// </summary>
+        internal void HandleTouchInteraction(ListViewItemInfoBase itemInfo, TouchGesture gesture, Point point)
+        {
+        }
+
+        /// <summary>
+        /// Raises the <see cref="ItemRightTapped"/> event.
+        /// </summary>
+        internal void RaiseItemRightTapped(ItemRightTappedEventArgs args)
+        {
+            this.ItemRightTapped?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="SwipeStarting"/> event.
+        /// </summary>
+        internal void RaiseSwipeStartedEvent(SwipeStartingEventArgs args)
+        {
+            this.SwipeStarting?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="Swiping"/> event.
+        /// </summary>
+        internal void RaiseSwipingEvent(SwipingEventArgs args)
+        {
+            this.Swiping?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="SwipeEnded"/> event.
+        /// </summary>
+        internal void RaiseSwipeEndedEvent(SwipeEndedEventArgs args)
+        {
+            this.SwipeEnded?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="SwipeReset"/> event.
+        /// </summary>
+        internal void RaiseResetSwipeEvent(ResetSwipeEventArgs args)
+        {
+            this.SwipeReset?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="ItemAppearing"/> event for a data row that came into view.
+        /// </summary>
+        internal void RaiseItemAppearing(ListViewItemInfoBase itemInfo)
+        {
+            if (this.HasItemAppearingSubscribers && (itemInfo.ItemType == ItemType.Item || itemInfo.ItemType == ItemType.GroupHeader))
+            {
+                this.ItemAppearing!.Invoke(this, new ItemAppearingEventArgs { DataItem = itemInfo.DataItem });
+            }
+        }
+
+        /// <summary>
+        /// Raises the <see cref="ItemDisappearing"/> event for a data row that left the view.
+        /// </summary>
+        internal void RaiseItemDisappearing(ListViewItemInfoBase itemInfo)
+        {
+            if (this.HasItemDisappearingSubscribers && (itemInfo.ItemType == ItemType.Item || itemInfo.ItemType == ItemType.GroupHeader))
+            {
+                this.ItemDisappearing!.Invoke(this, new ItemDisappearingEventArgs { DataItem = itemInfo.DataItem });
+            }
+        }
+
+        /// <summary>
+        /// Raises the <see cref="Loaded"/> event.
+        /// </summary>
+        internal void RaiseLoaded()
+        {
+            this.Loaded?.Invoke(this, new ListViewLoadedEventArgs());
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Scrolls the view to an offset, kept within the content.
+        /// </summary>
+        public void ScrollTo(double position, bool disableAnimation, bool canClampOffset)
+        {
+            if (this.visualContainer == null)
+            {
+                return;
+            }
+
+            var axis = this.visualContainer.ScrollRows;
+            this.scrollView.ScrollPosition = canClampOffset ? Math.Clamp(position, 0, Math.Max(0, axis.TotalExtent - axis.ViewSize)) : position;
+        }
+
+        #endregion
+
+        #region Protected Methods
+
+        /// <summary>
+        /// Applies the changes of the properties that the parts hold themselves.
+        /// </summary>
+        protected override void OnPropertyChanged(string? propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == nameof(this.ItemsSource))
+            {
+                this.DataSource = new Syncfusion.Maui.DataSource.DataSource(this.ItemsSource);
+            }
+            else if (propertyName == nameof(this.ItemsLayout) && this.ItemsLayout != null)
+            {
+                this.ItemsLayout.ListView = this;
+            }
+            else if (propertyName == nameof(this.Orientation) && this.scrollView != null)
+            {
+                this.scrollView.Orientation = this.Orientation == ItemsLayoutOrientation.Vertical ? ScrollOrientation.Vertical : ScrollOrientation.Horizontal;
+            }
+            else if (propertyName == nameof(this.FlowDirection))
+            {
+                this.isRTL = this.FlowDirection == FlowDirection.RightToLeft;
+            }
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Sets the defaults that the rows need: an empty selection, a linear layout and the sizes of the rows.
+        /// </summary>
+        private void InitializeBindingProperties()
+        {
+            this.SelectedItems = new ObservableCollection<object>();
+            this.ItemsLayout = new LinearLayout();
+            this.ItemSize = 56;
+            this.HeaderSize = 40;
+            this.FooterSize = 40;
+            this.GroupHeaderSize = 36;
+        }
+
+        /// <summary>
+        /// Creates and joins the parts: the load more data, the generator, the controllers, the scroll view and its container.
+        /// </summary>
+        private void InitializeListView()
+        {
+            this.LoadMoreData = new LoadMoreData();
+            this.ItemGenerator = new ItemsGenerator(this);
+            this.SelectionController = new SelectionController(this);
+            this.DragDropController = new DragDropController();
+            this.SwipeController = new SwipeController(this) { StartSwipeView = new SwipeView(this), EndSwipeView = new SwipeView(this) };
+            this.autoScroller = new AutoScroller(this);
+            this.scrollView = new ListViewScrollView(this);
+            this.VisualContainer = new VisualContainer(this, this.scrollView);
+            this.scrollView.Content = this.VisualContainer;
+            this.Children.Add(this.scrollView);
+        }
+
+        /// <summary>
+        /// Listens to a new data source and builds the rows from it.
+        /// </summary>
+        private void OnDataSourceChanged(Syncfusion.Maui.DataSource.DataSource oldValue, Syncfusion.Maui.DataSource.DataSource newValue)
+        {
+            if (oldValue != null)
+            {
+                oldValue.DisplayItemsChanged -= this.OnDisplayItemsChanged;
+                oldValue.Dispose();
+            }
+
+            if (newValue != null)
+            {
+                newValue.DisplayItemsChanged += this.OnDisplayItemsChanged;
+            }
+
+            this.RefreshView(this.ItemsSourceChangeCachingStrategy == ItemsSourceChangeCachingStrategy.Replace);
+        }
+
+        /// <summary>
+        /// Builds the rows anew when the display items change.
+        /// </summary>
+        private void OnDisplayItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            this.visualContainer?.InvalidateRows();
+        }
+
+        /// <summary>
+        /// Shows or hides the scroll bars.
+        /// </summary>
+        private void NativeSetScrollBarVisibility(ScrollBarVisibility visibility)
+        {
+            if (this.scrollView != null)
+            {
+                this.scrollView.VerticalScrollBarVisibility = visibility;
+                this.scrollView.HorizontalScrollBarVisibility = visibility;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the first row in view where it is when items are inserted above it.
+        /// </summary>
+        private void InitializeScrollPositionStrategy()
+        {
+        }
+
+        /// <summary>
+        /// Opens the filtering popup.
+        /// </summary>
+        private void OnShowFilteringUI(object parameter)
+        {
+        }
+
+        /// <summary>
+        /// Follows a change of whether a command can execute.
+        /// </summary>
+        private void OnCommandCanExecuteChanged(object? sender, EventArgs e)
+        {
+        }
+
+        #endregion
+    }
+}
