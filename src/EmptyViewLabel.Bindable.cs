@@ -37,7 +37,7 @@ namespace Syncfusion.Maui.ListView
 
 		#region Methods
 		/// <summary>
-		/// Finds the list view once the label is loaded, and ties the label's look to the theme keys.
+		/// Finds the list view once the label is loaded, ties the label's look to the theme keys and applies it.
 		/// </summary>
 		/// <param name="sender">The label.</param>
 		/// <param name="e">The event data.</param>
@@ -47,6 +47,9 @@ namespace Syncfusion.Maui.ListView
 			this.SetDynamicResource(EmptyViewTextColorProperty, "SfListViewNormalEmptyViewTextColor");
 			this.SetDynamicResource(EmptyViewFontSizeProperty, "SfListViewNormalEmptyViewFontSize");
 			this.SetDynamicResource(EmptyViewBackgroundColorProperty, "SfListViewNormalEmptyViewBackground");
+			this.EmptyViewTextColor = (Color)this.GetValue(EmptyViewTextColorProperty);
+			this.EmptyViewFontSize = (double)this.GetValue(EmptyViewFontSizeProperty);
+			this.EmptyViewBackgroundColor = (Color)this.GetValue(EmptyViewBackgroundColorProperty);
 		}
 		#endregion
 	}

@@ -280,7 +280,8 @@ namespace Syncfusion.Maui.ListView
             double maximum = Math.Max(0, this.TotalExtent - this.ScrollRows.ViewSize);
             this.ScrollRows.ScrollOffset = Math.Clamp(this.ScrollOwner.ScrollPosition, 0, maximum);
             var lineIndexes = new HashSet<int>();
-            foreach (var line in this.ScrollRows.GetVisibleLines())
+            var visibleLines = this.ScrollRows.GetVisibleLines();
+            foreach (var line in visibleLines)
             {
                 lineIndexes.Add(line.LineIndex);
                 if (line.Region == ScrollAxisRegion.Body)
@@ -311,6 +312,16 @@ namespace Syncfusion.Maui.ListView
 
                 this.ListView.RaiseItemAppearing(row);
                 element.OnItemAppearing();
+            }
+
+            // Pinned rows stay on top of the rows that scroll under them.
+            foreach (var row in visibleLines.Where(line => line.Region != ScrollAxisRegion.Body).SelectMany(line => layout.Lines[line.LineIndex]))
+            {
+                if (this.Children.IndexOf(row.Element!) != this.Children.Count - 1)
+                {
+                    this.Children.Remove(row.Element!);
+                    this.Children.Add(row.Element!);
+                }
             }
 
             foreach (var row in this.realizedRows)

@@ -72,7 +72,7 @@ namespace StandIn
             }
         }
 
-        /// <summary>Shows the view on a screen of the given size: gives it and its descendants handlers, then lays it out.</summary>
+        /// <summary>Shows the view on a screen of the given size, in a window: gives it and its descendants handlers, then lays it out.</summary>
         public void Show(View root, double width, double height)
         {
             if (this.Root != null)
@@ -83,6 +83,12 @@ namespace StandIn
             this.Root = root;
             this.Width = width;
             this.Height = height;
+            if (root.Window == null && root.Parent == null)
+            {
+                // The screen shows the view in a window, so the views load as on a device.
+                _ = new Window(new ContentPage { Content = root });
+            }
+
             this.AttachHandlers(root);
             root.DescendantAdded += this.OnDescendantAdded;
             this.Layout();
