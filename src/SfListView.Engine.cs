@@ -72,6 +72,10 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         internal void HandleTouchInteraction(ListViewItemInfoBase itemInfo, TouchGesture gesture, Point point)
         {
+            if (itemInfo.ItemType == ItemType.GroupHeader && gesture == TouchGesture.Tap && this.AllowGroupExpandCollapse)
+            {
+                this.ExpandOrCollapseGroup((Syncfusion.Maui.DataSource.Group)itemInfo.DataItem);
+            }
         }
 
         /// <summary>
@@ -249,6 +253,33 @@ namespace Syncfusion.Maui.ListView
         private void OnDisplayItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
             this.visualContainer?.InvalidateRows();
+        }
+
+        /// <summary>
+        /// Collapses an expanded group or expands a collapsed one, unless a handler of the changing event cancels it.
+        /// </summary>
+        private void ExpandOrCollapseGroup(Syncfusion.Maui.DataSource.Group group)
+        {
+            bool isExpanding = !group.IsExpanded;
+            var changingArgs = new GroupExpandCollapseChangingEventArgs { Group = group };
+            (isExpanding ? this.GroupExpanding : this.GroupCollapsing)?.Invoke(this, changingArgs);
+            if (changingArgs.Cancel)
+            {
+                return;
+            }
+
+            this.SuspendForExpandCollapse = true;
+            if (isExpanding)
+            {
+                this.DataSource.ExpandGroup(group);
+            }
+            else
+            {
+                this.DataSource.CollapseGroup(group);
+            }
+
+            this.SuspendForExpandCollapse = false;
+            (isExpanding ? this.GroupExpanded : this.GroupCollapsed)?.Invoke(this, new GroupExpandCollapseChangedEventArgs { Group = group });
         }
 
         /// <summary>

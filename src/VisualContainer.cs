@@ -30,6 +30,11 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private bool isFullRefresh;
 
+        /// <summary>
+        /// The header of the group at the top of the view, pinned there while its group scrolls under it.
+        /// </summary>
+        private ListViewItemInfoBase? stickyGroupHeader;
+
         #endregion
 
         #region Constructor
@@ -292,6 +297,12 @@ namespace Syncfusion.Maui.ListView
             }
 
             var wanted = lineIndexes.Where(index => index >= 0 && index < layout.Lines.Count).SelectMany(index => layout.Lines[index]).ToHashSet();
+            this.stickyGroupHeader = this.GetStickyGroupHeader();
+            if (this.stickyGroupHeader != null)
+            {
+                wanted.Add(this.stickyGroupHeader);
+            }
+
             foreach (var row in this.realizedRows.Where(row => !wanted.Contains(row)).ToList())
             {
                 var element = row.Element!;
@@ -315,7 +326,8 @@ namespace Syncfusion.Maui.ListView
             }
 
             // Pinned rows stay on top of the rows that scroll under them.
-            foreach (var row in visibleLines.Where(line => line.Region != ScrollAxisRegion.Body).SelectMany(line => layout.Lines[line.LineIndex]))
+            var pinnedRows = visibleLines.Where(line => line.Region != ScrollAxisRegion.Body).SelectMany(line => layout.Lines[line.LineIndex]);
+            foreach (var row in this.stickyGroupHeader != null ? pinnedRows.Prepend(this.stickyGroupHeader) : pinnedRows)
             {
                 if (this.Children.IndexOf(row.Element!) != this.Children.Count - 1)
                 {
@@ -391,9 +403,43 @@ namespace Syncfusion.Maui.ListView
             {
                 line.Origin = Math.Min(line.Origin, this.ScrollRows.GetLineOrigin(lineIndex));
             }
+            else if (row == this.stickyGroupHeader)
+            {
+                // The pinned group header is pushed up by the header of the next group as it arrives.
+                double top = this.ScrollOffset + this.ScrollRows.HeaderExtent;
+                var next = layout.Items.Skip(row.ItemIndex + 1).FirstOrDefault(item => item.ItemType == ItemType.GroupHeader);
+                double end = next != null ? this.ScrollRows.GetLineOrigin(layout.GetLineIndex(next)) : double.MaxValue;
+                line = new VisibleLineInfo { LineIndex = lineIndex, Origin = Math.Min(top, end - line.Size), Size = line.Size, Region = ScrollAxisRegion.Header };
+                line.ClippedOrigin = line.Origin;
+                line.ClippedCorner = line.Corner;
+            }
 
             bounds = layout.GetRowBounds(row, line, this.crossSize);
             return true;
+        }
+
+        /// <summary>
+        /// Gets the header of the group whose rows pass under the top of the view, when sticky group headers are on.
+        /// </summary>
+        private ListViewItemInfoBase? GetStickyGroupHeader()
+        {
+            var layout = this.ListView.ItemsLayout;
+            if (!this.ListView.HasStickyGroupHeader() || layout.Lines.Count == 0)
+            {
+                return null;
+            }
+
+            double top = this.ScrollOffset + this.ScrollRows.HeaderExtent;
+            for (int index = this.ScrollRows.GetLineIndexAt(top); index >= this.ScrollRows.HeaderLineCount; index--)
+            {
+                var row = layout.Lines[index][0];
+                if (row.ItemType == ItemType.GroupHeader)
+                {
+                    return this.ScrollRows.GetLineOrigin(index) < top ? row : null;
+                }
+            }
+
+            return null;
         }
 
         /// <summary>

@@ -5,6 +5,9 @@ using Microsoft.Maui.Graphics;
 using StandIn;
 using Syncfusion.Maui.ListView;
 
+// The views and the stand-in host share one UI thread, as on a device.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
