@@ -78,6 +78,9 @@ namespace Syncfusion.Maui.ListView
         internal void Bind(ListViewItem element, ListViewItemInfoBase itemInfo)
         {
             element.ListViewItemInfo = itemInfo;
+            bool isItem = itemInfo.ItemType == ItemType.Item;
+            element.IsSelected = isItem && this.ListView.SelectedItems.Contains(itemInfo.DataItem);
+            element.IsBorderSelected = isItem && this.ListView.SelectionController.IsInKeyFocus && Equals(itemInfo.DataItem, this.ListView.CurrentItem);
             if (itemInfo.DataItem != null && itemInfo.DataItem is not View)
             {
                 element.BindingContext = itemInfo.DataItem;

@@ -1,7 +1,9 @@
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.ListView
 {
@@ -46,6 +48,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private static void OnCurrentItemChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            (bindable as SfListView)?.SelectionController?.OnCurrentItemChanged();
         }
 
         /// <summary>
@@ -53,6 +56,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private static void OnSelectedItemChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            (bindable as SfListView)?.SelectionController?.OnSelectedItemChanged(newValue);
         }
 
         #endregion
@@ -72,10 +76,51 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         internal void HandleTouchInteraction(ListViewItemInfoBase itemInfo, TouchGesture gesture, Point point)
         {
+            if (gesture == TouchGesture.Tap)
+            {
+                var group = this.DataSource?.Groups.Cast<Syncfusion.Maui.DataSource.Group>().FirstOrDefault(item => item.Items.Contains(itemInfo.DataItem));
+                this.ItemTapped?.Invoke(this, new ItemTappedEventArgs(group!, itemInfo.DataItem, itemInfo.ItemIndex));
+                ExecuteCommand(this.TapCommand, this.TapCommandParameter ?? itemInfo.DataItem);
+            }
+            else if (gesture == TouchGesture.DoubleTap)
+            {
+                this.ItemDoubleTapped?.Invoke(this, new ItemDoubleTappedEventArgs { ItemType = itemInfo.ItemType, DataItem = itemInfo.DataItem, Position = point });
+            }
+            else
+            {
+                this.ItemLongPress?.Invoke(this, new ItemLongPressEventArgs { ItemType = itemInfo.ItemType, DataItem = itemInfo.DataItem, Position = point });
+                ExecuteCommand(this.LongPressCommand, this.LongPressCommandParameter ?? itemInfo.DataItem);
+            }
+
             if (itemInfo.ItemType == ItemType.GroupHeader && gesture == TouchGesture.Tap && this.AllowGroupExpandCollapse)
             {
                 this.ExpandOrCollapseGroup((Syncfusion.Maui.DataSource.Group)itemInfo.DataItem);
             }
+
+            // Multiple selection takes a tap where a double tap is set, as the SelectionGesture remarks say.
+            var selectionGesture = this.SelectionMode == SelectionMode.Multiple && this.SelectionGesture == TouchGesture.DoubleTap ? TouchGesture.Tap : this.SelectionGesture;
+            if (itemInfo.ItemType == ItemType.Item && gesture == selectionGesture)
+            {
+                this.SelectionController.IsInKeyFocus = false;
+                this.SelectionController.SelectItem(itemInfo.DataItem);
+            }
+        }
+
+        /// <summary>
+        /// Raises the <see cref="SelectionChanging"/> event.
+        /// </summary>
+        internal void RaiseSelectionChanging(ItemSelectionChangingEventArgs args)
+        {
+            this.SelectionChanging?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the <see cref="SelectionChanged"/> event, then executes the <see cref="SelectionChangedCommand"/>.
+        /// </summary>
+        internal void RaiseSelectionChanged(ItemSelectionChangedEventArgs args)
+        {
+            this.SelectionChanged?.Invoke(this, args);
+            ExecuteCommand(this.SelectionChangedCommand, this.SelectionChangedCommandParameter);
         }
 
         /// <summary>
@@ -84,6 +129,7 @@ namespace Syncfusion.Maui.ListView
         internal void RaiseItemRightTapped(ItemRightTappedEventArgs args)
         {
             this.ItemRightTapped?.Invoke(this, args);
+            ExecuteCommand(this.RightTapCommand, this.RightTapCommandParameter ?? args.DataItem);
         }
 
         /// <summary>
@@ -187,6 +233,10 @@ namespace Syncfusion.Maui.ListView
             else if (propertyName == nameof(this.Orientation) && this.scrollView != null)
             {
                 this.scrollView.Orientation = this.Orientation == ItemsLayoutOrientation.Vertical ? ScrollOrientation.Vertical : ScrollOrientation.Horizontal;
+            }
+            else if (propertyName == nameof(this.SelectionMode) && this.SelectedItems.Count > (this.SelectionMode == SelectionMode.Single ? 1 : this.SelectionMode == SelectionMode.None ? 0 : int.MaxValue))
+            {
+                this.SelectedItem = this.SelectionMode == SelectionMode.Single ? this.SelectedItems.Last() : null!;
             }
             else if (propertyName == nameof(this.FlowDirection))
             {
@@ -309,10 +359,40 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Follows a change of whether a command can execute.
+        /// Executes a command when its CanExecute allows.
+        /// </summary>
+        private static void ExecuteCommand(System.Windows.Input.ICommand? command, object? parameter)
+        {
+            if (command != null && command.CanExecute(parameter))
+            {
+                command.Execute(parameter);
+            }
+        }
+
+        /// <summary>
+        /// Follows a change of whether a command can execute; CanExecute is asked at each gesture, so nothing is kept to update.
         /// </summary>
         private void OnCommandCanExecuteChanged(object? sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Notes the modifier keys and moves or selects the current item.
+        /// </summary>
+        void IKeyboardListener.OnKeyDown(KeyEventArgs args)
+        {
+            this.IsCtrlKeyPressed = args.IsCtrlKeyPressed;
+            this.IsShiftKeyPressed = args.IsShiftKeyPressed;
+            this.SelectionController?.HandleKeyDown(args);
+        }
+
+        /// <summary>
+        /// Notes that the modifier keys are released.
+        /// </summary>
+        void IKeyboardListener.OnKeyUp(KeyEventArgs args)
+        {
+            this.IsCtrlKeyPressed = args.IsCtrlKeyPressed;
+            this.IsShiftKeyPressed = args.IsShiftKeyPressed;
         }
 
         #endregion
