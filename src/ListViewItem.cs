@@ -1007,11 +1007,11 @@ namespace Syncfusion.Maui.ListView
             }
             else if (e.Action == PointerActions.Cancelled)
             {
-                gestureState = GestureStatus.Completed;
+                gestureState = GestureStatus.Canceled;
             }
             else if (e.Action == PointerActions.Released)
             {
-                gestureState = GestureStatus.Canceled;
+                gestureState = GestureStatus.Completed;
             }
 
             if (e.Action != PointerActions.Exited)

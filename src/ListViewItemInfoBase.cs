@@ -73,12 +73,12 @@ namespace Syncfusion.Maui.ListView
         #region Methods
 
         /// <summary>
-        /// Sets the offset by which the row is swiped; a side without a swipe template stays closed.
+        /// Sets the offset by which the row is swiped, kept within the row's extent.
         /// </summary>
         internal void SetSwipeOffset(double offset)
         {
-            bool hasTemplate = offset > 0 ? this.ListView.StartSwipeTemplate != null : this.ListView.EndSwipeTemplate != null;
-            this.SwipeOffset = hasTemplate ? offset : 0;
+            double extent = this.Element == null ? Math.Abs(offset) : this.ListView.Orientation == Microsoft.Maui.Controls.ItemsLayoutOrientation.Vertical ? this.Element.Width : this.Element.Height;
+            this.SwipeOffset = Math.Clamp(offset, -extent, extent);
         }
 
         /// <summary>

@@ -152,11 +152,11 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Moves the view of a row by its swipe offset from its place on its line.
+        /// Moves the view of a row by its swipe offset from its place on its line: animated when a swipe resets or ends.
         /// </summary>
-        internal void LayoutSwipedItem(ListViewItem item, bool canAnimate, bool canAnimateSwipe)
+        internal void LayoutSwipedItem(ListViewItem item, bool canAnimateReset, bool isSwipeEnded)
         {
-            this.ListView?.VisualContainer?.LayoutSwipedItem(item, canAnimate || canAnimateSwipe);
+            this.ListView?.VisualContainer?.LayoutSwipedItem(item, canAnimateReset, isSwipeEnded);
         }
 
         /// <summary>

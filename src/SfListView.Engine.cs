@@ -238,6 +238,14 @@ namespace Syncfusion.Maui.ListView
             {
                 this.SelectedItem = this.SelectionMode == SelectionMode.Single ? this.SelectedItems.Last() : null!;
             }
+            else if (propertyName == nameof(this.StartSwipeTemplate) && this.StartSwipeTemplate is not DataTemplateSelector && this.StartSwipeTemplate != null)
+            {
+                this.SwipeController.StartSwipeView!.AddItemChild(this.StartSwipeTemplate);
+            }
+            else if (propertyName == nameof(this.EndSwipeTemplate) && this.EndSwipeTemplate is not DataTemplateSelector && this.EndSwipeTemplate != null)
+            {
+                this.SwipeController.EndSwipeView!.AddItemChild(this.EndSwipeTemplate);
+            }
             else if (propertyName == nameof(this.FlowDirection))
             {
                 this.isRTL = this.FlowDirection == FlowDirection.RightToLeft;

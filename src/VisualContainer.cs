@@ -161,9 +161,10 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Places the view of a row on its line, moved by its swipe offset.
+        /// Places the view of a row on its line, moved by its swipe offset. When a swipe ends the row is left swiped, and
+        /// when a reset ends nothing is swiped any more, once the row has moved there.
         /// </summary>
-        internal void LayoutSwipedItem(ListViewItem item, bool canAnimate)
+        internal void LayoutSwipedItem(ListViewItem item, bool canAnimateReset, bool isSwipeEnded)
         {
             var itemInfo = item.ListViewItemInfo;
             if (itemInfo == null || !this.TryGetRowBounds(itemInfo, out Rect bounds))
@@ -171,16 +172,27 @@ namespace Syncfusion.Maui.ListView
                 return;
             }
 
+            var swipeController = this.ListView.SwipeController;
             bounds = this.IsVertical ? bounds.Offset(itemInfo.SwipeOffset, 0) : bounds.Offset(0, itemInfo.SwipeOffset);
-            if (canAnimate && !this.ListView.ItemsLayout.DisableAnimaion)
+            void OnFinished()
+            {
+                if (isSwipeEnded || canAnimateReset)
+                {
+                    swipeController.HasSwipedItem = isSwipeEnded;
+                    swipeController.IsInSwiping = false;
+                }
+            }
+
+            if ((canAnimateReset || isSwipeEnded) && !this.ListView.ItemsLayout.DisableAnimaion)
             {
                 var start = item.Bounds;
                 new Animation(d => item.Arrange(new Rect(start.X + ((bounds.X - start.X) * d), start.Y + ((bounds.Y - start.Y) * d), bounds.Width, bounds.Height)), 0, 1, Easing.CubicInOut)
-                    .Commit(item, "Animation", 16, 250);
+                    .Commit(item, "Animation", 16, 250, finished: (value, cancelled) => OnFinished());
             }
             else
             {
                 item.Arrange(bounds);
+                OnFinished();
             }
         }
 

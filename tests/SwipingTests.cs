@@ -1,0 +1,118 @@
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using StandIn;
+using Syncfusion.Maui.Core;
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.ListView;
+using static Tests.ShowItemsTests;
+
+namespace Tests
+{
+    /// <summary>
+    /// Job 5: swiping rows.
+    /// </summary>
+    public class SwipingTests
+    {
+        /// <summary>
+        /// Shows a list whose rows swipe to the right onto a "Delete" view bound to the item.
+        /// </summary>
+        private static SfListView ShowList(Host host, List<string> events)
+        {
+            var listView = new SfListView { ItemsSource = People(5), ItemTemplate = NameTemplate(), ItemSize = 50, AllowSwiping = true, SwipeOffset = 100, SwipeThreshold = 20 };
+            listView.StartSwipeTemplate = new DataTemplate(() =>
+            {
+                var label = new Label();
+                label.SetBinding(Label.TextProperty, "Name");
+                return label;
+            });
+            listView.SwipeStarting += (s, e) => events.Add("starting " + e.Index + " " + e.Direction);
+            listView.Swiping += (s, e) => events.Add("swiping");
+            listView.SwipeEnded += (s, e) => events.Add("ended " + e.Offset);
+            listView.SwipeReset += (s, e) => events.Add("reset " + e.Index);
+            host.Show(listView, 300, 400);
+            return listView;
+        }
+
+        /// <summary>
+        /// Drags a finger across a row, from one x to another, in steps of ten, as the screen delivers it to the row.
+        /// </summary>
+        private static void Drag(Host host, ListViewItem row, double fromX, double toX, double y)
+        {
+            host.Touch(row, PointerActions.Pressed, host.ToLocal(row, new Point(fromX, y)));
+            for (double x = fromX; Math.Abs(x - toX) > 0.5;)
+            {
+                x += Math.Clamp(toX - x, -10, 10);
+                host.Touch(row, PointerActions.Moved, host.ToLocal(row, new Point(x, y)));
+            }
+
+            host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(toX, y)));
+            host.RunAnimations();
+        }
+
+        /// <summary>
+        /// Gets the swipe view in the list, if shown.
+        /// </summary>
+        private static SfContentView? ShownSwipeView(SfListView listView)
+        {
+            return listView.GetVisualTreeDescendants().OfType<SfContentView>().Where(view => view is not ListViewItem && view.IsVisible).SingleOrDefault();
+        }
+
+        [Fact]
+        public void ADragPastTheThresholdLeavesTheRowSwipedOntoItsSwipeView()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            var row = Rows(listView)[1];
+
+            Drag(host, row, 10, 150, 75);
+
+            Assert.Equal(new Rect(100, 50, 300, 50), row.Bounds);
+            var swipeView = ShownSwipeView(listView)!;
+            Assert.Equal(new Rect(0, 50, 100, 50), swipeView.Bounds);
+            Assert.Equal("Person 1", ((Label)swipeView.Content!).Text);
+            Assert.Equal("starting 1 Right", events[0]);
+            Assert.Equal("ended 100", events.Last());
+            Assert.All(events.Skip(1).SkipLast(1), item => Assert.Equal("swiping", item));
+        }
+
+        [Fact]
+        public void AShortDragSpringsBackAndATapResetsASwipedRow()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            var rows = Rows(listView);
+
+            Drag(host, rows[0], 10, 25, 25);
+            Assert.Equal(new[] { "starting 0 Right", "swiping", "ended 0", "reset 0" }, events);
+            Assert.Equal(new Rect(0, 0, 300, 50), rows[0].Bounds);
+            Assert.Null(ShownSwipeView(listView));
+
+            Drag(host, rows[2], 10, 150, 125);
+            events.Clear();
+            host.TapAt(new Point(150, 25));
+            host.RunAnimations();
+            Assert.Equal(new[] { "reset 2" }, events);
+            Assert.Equal(new Rect(0, 100, 300, 50), rows[2].Bounds);
+        }
+
+        [Fact]
+        public void ACancelledStartOrASideWithoutTemplateDoesNotSwipe()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            var row = Rows(listView)[0];
+
+            Drag(host, row, 150, 20, 25);
+            Assert.Empty(events);
+
+            listView.SwipeStarting += (s, e) => e.Cancel = true;
+            Drag(host, row, 10, 150, 25);
+            Assert.All(events, item => Assert.StartsWith("starting", item));
+            Assert.Equal(new Rect(0, 0, 300, 50), row.Bounds);
+        }
+    }
+}
