@@ -68,6 +68,25 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         internal static void ProcessDragDrop(this ListViewItem item, PointerActions action)
         {
+            var controller = item.ListViewItemInfo?.ListView.DragDropController;
+            if (controller == null)
+            {
+                return;
+            }
+
+            if (action == PointerActions.Pressed)
+            {
+                controller.PressPoint = item.RawPoints;
+            }
+            else if (action == PointerActions.Moved && controller.PressPoint is Point pressPoint)
+            {
+                controller.HandleTouchInteractions(item.ListViewItemInfo, GestureStatus.Running, new Point(item.RawPoints.X - pressPoint.X, item.RawPoints.Y - pressPoint.Y), item.RawPoints);
+            }
+            else if (action == PointerActions.Released || action == PointerActions.Cancelled)
+            {
+                controller.PressPoint = null;
+                controller.HandleTouchInteractions(null, GestureStatus.Completed, Point.Zero, Point.Zero);
+            }
         }
 
         /// <summary>

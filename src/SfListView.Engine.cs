@@ -107,6 +107,14 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Raises the <see cref="ItemDragging"/> event.
+        /// </summary>
+        internal void RaiseItemDragging(ItemDraggingEventArgs args)
+        {
+            this.ItemDragging?.Invoke(this, args);
+        }
+
+        /// <summary>
         /// Raises the <see cref="SelectionChanging"/> event.
         /// </summary>
         internal void RaiseSelectionChanging(ItemSelectionChangingEventArgs args)

@@ -158,6 +158,10 @@ namespace Syncfusion.Maui.ListView
         internal void OnScrollChanged()
         {
             this.LayoutRows();
+            if (this.ListView.DragDropController?.IsInDragging == true)
+            {
+                this.ListView.DragDropController.ResetListViewItem();
+            }
         }
 
         /// <summary>
@@ -309,6 +313,12 @@ namespace Syncfusion.Maui.ListView
             }
 
             var wanted = lineIndexes.Where(index => index >= 0 && index < layout.Lines.Count).SelectMany(index => layout.Lines[index]).ToHashSet();
+            var dragItemInfo = this.ListView.DragDropController?.DragItemInfo;
+            if (dragItemInfo != null && dragItemInfo.ItemIndex < layout.Items.Count && layout.Items[dragItemInfo.ItemIndex] == dragItemInfo)
+            {
+                wanted.Add(dragItemInfo);
+            }
+
             this.stickyGroupHeader = this.GetStickyGroupHeader();
             if (this.stickyGroupHeader != null)
             {

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using StandIn;
