@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Core.Localization;
 
 namespace Syncfusion.Maui.ListView
 {
@@ -132,7 +133,7 @@ namespace Syncfusion.Maui.ListView
                 ItemType.GroupHeader => listView.GroupHeaderTemplate,
                 ItemType.Header => listView.HeaderTemplate,
                 ItemType.Footer => listView.FooterTemplate,
-                ItemType.LoadMore => listView.LoadMoreTemplate,
+                ItemType.LoadMore => listView.IsLazyLoading ? null : listView.LoadMoreTemplate,
                 _ => listView.EmptyViewTemplate,
             };
 
@@ -144,6 +145,11 @@ namespace Syncfusion.Maui.ListView
             if (template != null)
             {
                 return template;
+            }
+
+            if (itemInfo.ItemType == ItemType.LoadMore && listView.IsLazyLoading)
+            {
+                return nameof(listView.IsLazyLoading);
             }
 
             return itemInfo.ItemType == ItemType.Item ? "DisplayMemberPath:" + listView.DisplayMemberPath : itemInfo.DataItem as View ?? (object)itemInfo.ItemType;
@@ -171,7 +177,7 @@ namespace Syncfusion.Maui.ListView
                     groupHeaderLabel.SetBinding(Label.TextProperty, nameof(Syncfusion.Maui.DataSource.Group.Key));
                     return groupHeaderLabel;
                 case ItemType.LoadMore:
-                    return new LoadMoreButton(this.ListView);
+                    return this.ListView.IsLazyLoading ? new ActivityIndicator { IsRunning = true } : new LoadMoreButton(this.ListView) { Text = LocalizationResourceAccessor.GetString("LoadMore") };
                 default:
                     if (itemInfo.DataItem is View view)
                     {

@@ -55,7 +55,7 @@ namespace Syncfusion.Maui.ListView
             this.Items.Clear();
             var listView = this.ListView!;
             listView.HeaderItem = listView.HeaderTemplate != null ? this.AddItem(ItemType.Header, null) : null!;
-            bool hasLoadMore = listView.LoadMoreOption == LoadMoreOption.Manual;
+            bool hasLoadMore = listView.LoadMoreOption == LoadMoreOption.Manual || (listView.LoadMoreOption != LoadMoreOption.None && listView.IsLazyLoading);
             if (hasLoadMore && listView.LoadMorePosition != LoadMorePosition.BelowItem)
             {
                 this.AddItem(ItemType.LoadMore, listView.LoadMoreData);

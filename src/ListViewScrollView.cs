@@ -92,6 +92,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private void OnScrolled(object? sender, ScrolledEventArgs e)
         {
+            this.ListView.CanAutoOnScroll = true;
             this.ListView.VisualContainer?.OnScrollChanged();
         }
 

@@ -377,7 +377,7 @@ namespace Syncfusion.Maui.ListView
         /// <summary>
         /// Executes a command when its CanExecute allows.
         /// </summary>
-        private static void ExecuteCommand(System.Windows.Input.ICommand? command, object? parameter)
+        internal static void ExecuteCommand(System.Windows.Input.ICommand? command, object? parameter)
         {
             if (command != null && command.CanExecute(parameter))
             {

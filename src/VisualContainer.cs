@@ -31,6 +31,11 @@ namespace Syncfusion.Maui.ListView
         private bool isFullRefresh;
 
         /// <summary>
+        /// Whether more items were asked for since the end of the items came into view.
+        /// </summary>
+        private bool isLoadMoreRequested;
+
+        /// <summary>
         /// The header of the group at the top of the view, pinned there while its group scrolls under it.
         /// </summary>
         private ListViewItemInfoBase? stickyGroupHeader;
@@ -259,6 +264,7 @@ namespace Syncfusion.Maui.ListView
         private void RebuildRows()
         {
             this.ListView.IsRefreshLayoutCalled = false;
+            this.isLoadMoreRequested = false;
             var layout = this.ListView.ItemsLayout;
             var oldRows = this.realizedRows.ToList();
             this.realizedRows.Clear();
@@ -365,6 +371,26 @@ namespace Syncfusion.Maui.ListView
                     ((IView)row.Element!).Measure(bounds.Width, bounds.Height);
                     row.IsEnsured = true;
                 }
+            }
+
+            this.LoadMoreOnReachingTheEnd();
+        }
+
+        /// <summary>
+        /// Asks for more items once each time the end of the items comes into view, when they load automatically: on scrolling only, with AutoOnScroll.
+        /// </summary>
+        private void LoadMoreOnReachingTheEnd()
+        {
+            var listView = this.ListView;
+            bool isAtEnd = this.ScrollRows.ScrollOffset + this.ScrollRows.ViewSize >= this.TotalExtent - 0.5;
+            if (!isAtEnd)
+            {
+                this.isLoadMoreRequested = false;
+            }
+            else if ((listView.LoadMoreOption == LoadMoreOption.Auto || (listView.LoadMoreOption == LoadMoreOption.AutoOnScroll && listView.CanAutoOnScroll)) && !listView.IsLazyLoading && !this.isLoadMoreRequested)
+            {
+                this.isLoadMoreRequested = true;
+                SfListView.ExecuteCommand(listView.LoadMoreCommand, listView.LoadMoreCommandParameter);
             }
         }
 
