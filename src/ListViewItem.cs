@@ -684,6 +684,7 @@ namespace Syncfusion.Maui.ListView
                 }
                 if (ListViewItemInfo != null && ListViewItemInfo.ItemType == ItemType.GroupHeader)
                 {
+                    this.RenderGroupHeaderBorder(canvas, dirtyRect, listView);
                     RenderGroupSeparator(canvas, dirtyRect, listView);
                 }
             }

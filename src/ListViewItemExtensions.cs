@@ -90,6 +90,33 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Draws the border of a group header row inside its margin, when ShowGroupHeaderBorder is on.
+        /// </summary>
+        internal static void RenderGroupHeaderBorder(this ListViewItem item, ICanvas canvas, RectF dirtyRect, SfListView listView)
+        {
+            var thickness = listView.GroupHeaderBorderThickness;
+            if (!listView.ShowGroupHeaderBorder || thickness.IsEmpty)
+            {
+                return;
+            }
+
+            var margin = listView.GroupHeaderBorderPadding;
+            var radius = listView.GroupHeaderBorderRadius;
+            var rect = new RectF(dirtyRect.X + (float)(margin.Left + (thickness.Left / 2)), dirtyRect.Y + (float)(margin.Top + (thickness.Top / 2)), dirtyRect.Width - (float)(margin.HorizontalThickness + (thickness.HorizontalThickness / 2)), dirtyRect.Height - (float)(margin.VerticalThickness + (thickness.VerticalThickness / 2)));
+            canvas.Antialias = true;
+            canvas.StrokeColor = listView.GroupHeaderBorderColor;
+            canvas.StrokeSize = (float)thickness.Top;
+            if (radius != 0)
+            {
+                canvas.DrawRoundedRectangle(rect, radius.TopLeft, radius.TopRight, radius.BottomLeft, radius.BottomRight);
+            }
+            else
+            {
+                canvas.DrawRectangle(rect);
+            }
+        }
+
+        /// <summary>
         /// Wires the platform's native events of a row; the stand-in host delivers input through the listeners, so there is nothing to wire.
         /// </summary>
         internal static void WireEvents(this ListViewItem item)

@@ -132,6 +132,19 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Works out, from the border settings, the insets of the borders (their margins, mirrored from right to left) and of the content inside them.
+        /// </summary>
+        internal void UpdateItemPaddings()
+        {
+            Thickness Mirror(Thickness thickness) => this.isRTL ? new Thickness(thickness.Right, thickness.Top, thickness.Left, thickness.Bottom) : thickness;
+            var margin = Mirror(this.ItemBorderMargin);
+            var thickness = Mirror(this.ItemBorderThickness);
+            this.ItemBorderPadding = margin;
+            this.ItemPadding = new Thickness(margin.Left + thickness.Left, margin.Top + thickness.Top, margin.Right + thickness.Right, margin.Bottom + thickness.Bottom);
+            this.GroupHeaderBorderPadding = Mirror(this.GroupHeaderBorderMargin);
+        }
+
+        /// <summary>
         /// Raises the <see cref="ItemRightTapped"/> event.
         /// </summary>
         internal void RaiseItemRightTapped(ItemRightTappedEventArgs args)
@@ -275,6 +288,7 @@ namespace Syncfusion.Maui.ListView
             this.HeaderSize = 40;
             this.FooterSize = 40;
             this.GroupHeaderSize = 36;
+            this.SetDynamicResource(SelectionBackgroundProperty, "SfListViewFocusedListViewItemBackground");
         }
 
         /// <summary>

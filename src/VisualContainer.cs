@@ -106,6 +106,11 @@ namespace Syncfusion.Maui.ListView
         {
             this.isFullRefresh |= isFullRefresh;
             this.ListView.IsRefreshLayoutCalled = true;
+            foreach (var row in this.realizedRows)
+            {
+                row.Element?.InvalidateDrawable();
+            }
+
             this.InvalidateMeasure();
         }
 
@@ -225,6 +230,7 @@ namespace Syncfusion.Maui.ListView
                 this.RebuildRows();
             }
 
+            this.ListView.UpdateItemPaddings();
             this.crossSize = this.IsVertical ? widthConstraint : heightConstraint;
             double viewSize = this.IsVertical ? heightConstraint : widthConstraint;
             this.ScrollRows.SetLineSizes(layout.GetLineSizes(double.IsInfinity(viewSize) ? 0 : viewSize));
@@ -415,6 +421,7 @@ namespace Syncfusion.Maui.ListView
                 {
                     bounds = this.IsVertical ? bounds.Offset(row.SwipeOffset, 0) : bounds.Offset(0, row.SwipeOffset);
                     ((IView)row.Element!).Arrange(bounds);
+                    row.Element!.Opacity = this.ListView.EnableFadeOnScroll ? this.GetVisiblePart(bounds) : 1;
                 }
             }
         }
@@ -488,6 +495,16 @@ namespace Syncfusion.Maui.ListView
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Gets the part of a row's extent that is in view, from 0 to 1.
+        /// </summary>
+        private double GetVisiblePart(Rect bounds)
+        {
+            double start = this.IsVertical ? bounds.Top : bounds.Left, size = this.IsVertical ? bounds.Height : bounds.Width;
+            double visible = Math.Min(start + size, this.ScrollOffset + this.ScrollRows.ViewSize) - Math.Max(start, this.ScrollOffset);
+            return size <= 0 ? 1 : Math.Clamp(visible / size, 0, 1);
         }
 
         /// <summary>
