@@ -19,6 +19,11 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private readonly Dictionary<ListViewItemInfoBase, int> lineOfRow = new();
 
+        /// <summary>
+        /// The measured size of the content of each item row, when the rows fit their content.
+        /// </summary>
+        private readonly Dictionary<ListViewItemInfoBase, double> measuredSizes = new();
+
         #endregion
 
         #region Properties
@@ -80,6 +85,7 @@ namespace Syncfusion.Maui.ListView
             listView.FooterItem = listView.FooterTemplate != null ? this.AddItem(ItemType.Footer, null) : null!;
             this.Lines.Clear();
             this.lineOfRow.Clear();
+            this.measuredSizes.Clear();
             this.BuildLines();
             for (int index = 0; index < this.Lines.Count; index++)
             {
@@ -173,6 +179,32 @@ namespace Syncfusion.Maui.ListView
         internal void MarkDirty(ListViewItemInfoBase itemInfo)
         {
             itemInfo.IsEnsured = false;
+            this.measuredSizes.Remove(itemInfo);
+        }
+
+        /// <summary>
+        /// Measures the content of the item rows in view that have no measured size yet, when the rows fit their content; tells whether a size changed.
+        /// </summary>
+        internal bool UpdateMeasuredSizes(IEnumerable<ListViewItemInfoBase> rows, double crossSize)
+        {
+            var listView = this.ListView!;
+            bool isChanged = false;
+            if (listView.AutoFitMode == AutoFitMode.None)
+            {
+                return false;
+            }
+
+            bool isVertical = listView.Orientation == ItemsLayoutOrientation.Vertical;
+            foreach (var row in rows.Where(row => row.ItemType == ItemType.Item && row.Element != null && !this.measuredSizes.ContainsKey(row)))
+            {
+                var spacing = listView.ItemSpacing;
+                var size = isVertical ? ((IView)row.Element!).Measure(Math.Max(0, crossSize - spacing.HorizontalThickness), double.PositiveInfinity).Height
+                    : ((IView)row.Element!).Measure(double.PositiveInfinity, Math.Max(0, crossSize - spacing.VerticalThickness)).Width;
+                this.measuredSizes[row] = size;
+                isChanged = true;
+            }
+
+            return isChanged;
         }
 
         /// <summary>
@@ -236,6 +268,17 @@ namespace Syncfusion.Maui.ListView
         private double GetRowSize(ListViewItemInfoBase itemInfo, double viewSize)
         {
             var listView = this.ListView!;
+            var args = new QueryItemSizeEventArgs { ItemIndex = itemInfo.ItemIndex, DataItem = itemInfo.DataItem, ItemSize = this.GetDefaultRowSize(itemInfo, viewSize) };
+            listView.RaiseQueryItemSize(args);
+            return args.Handled ? args.ItemSize : this.GetDefaultRowSize(itemInfo, viewSize);
+        }
+
+        /// <summary>
+        /// Gets the size of a row along the scrolling direction that its kind, the sizes and the measured content give.
+        /// </summary>
+        private double GetDefaultRowSize(ListViewItemInfoBase itemInfo, double viewSize)
+        {
+            var listView = this.ListView!;
             var spacing = listView.ItemSpacing;
             switch (itemInfo.ItemType)
             {
@@ -250,7 +293,8 @@ namespace Syncfusion.Maui.ListView
                 case ItemType.LoadMore:
                     return listView.ItemSize;
                 default:
-                    return listView.ItemSize + (listView.Orientation == ItemsLayoutOrientation.Vertical ? spacing.VerticalThickness : spacing.HorizontalThickness);
+                    double size = this.measuredSizes.TryGetValue(itemInfo, out double measured) ? measured : listView.ItemSize;
+                    return size + (listView.Orientation == ItemsLayoutOrientation.Vertical ? spacing.VerticalThickness : spacing.HorizontalThickness);
             }
         }
 

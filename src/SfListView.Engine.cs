@@ -107,6 +107,14 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Raises the <see cref="QueryItemSize"/> event.
+        /// </summary>
+        internal void RaiseQueryItemSize(QueryItemSizeEventArgs args)
+        {
+            this.QueryItemSize?.Invoke(this, args);
+        }
+
+        /// <summary>
         /// Raises the <see cref="ItemDragging"/> event.
         /// </summary>
         internal void RaiseItemDragging(ItemDraggingEventArgs args)

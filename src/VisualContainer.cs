@@ -233,9 +233,16 @@ namespace Syncfusion.Maui.ListView
             this.ListView.UpdateItemPaddings();
             this.crossSize = this.IsVertical ? widthConstraint : heightConstraint;
             double viewSize = this.IsVertical ? heightConstraint : widthConstraint;
-            this.ScrollRows.SetLineSizes(layout.GetLineSizes(double.IsInfinity(viewSize) ? 0 : viewSize));
-            this.ScrollRows.ViewSize = double.IsInfinity(viewSize) ? this.TotalExtent : viewSize;
-            this.UpdateRows();
+            // Rows that fit their content are sized once they are in view and measured, which moves the rows after them.
+            int passes = 0;
+            do
+            {
+                this.ScrollRows.SetLineSizes(layout.GetLineSizes(double.IsInfinity(viewSize) ? 0 : viewSize));
+                this.ScrollRows.ViewSize = double.IsInfinity(viewSize) ? this.TotalExtent : viewSize;
+                this.UpdateRows();
+            }
+            while (passes++ < 3 && layout.UpdateMeasuredSizes(this.realizedRows, this.crossSize));
+
             if (double.IsInfinity(this.crossSize))
             {
                 this.crossSize = this.realizedRows.Select(row => this.IsVertical ? row.Element!.DesiredSize.Width : row.Element!.DesiredSize.Height).DefaultIfEmpty(0).Max();
