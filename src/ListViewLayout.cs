@@ -236,7 +236,7 @@ namespace Syncfusion.Maui.ListView
                 offset = origin + size - end;
             }
 
-            container.ScrollOwner.ScrollPosition = offset;
+            container.ScrollOwner.ScrollPosition = Math.Clamp(offset, 0, Math.Max(0, axis.TotalExtent - axis.ViewSize));
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Graphics;
 
 namespace Syncfusion.Maui.ListView
@@ -8,6 +9,25 @@ namespace Syncfusion.Maui.ListView
     /// </summary>
     internal class ListViewScrollView : ScrollView
     {
+        #region Fields
+
+        /// <summary>
+        /// The timer after which a scroll that stopped moving is idle.
+        /// </summary>
+        private readonly IDispatcherTimer idleTimer;
+
+        /// <summary>
+        /// Whether the list view itself is scrolling.
+        /// </summary>
+        private bool isProgrammatic;
+
+        /// <summary>
+        /// The scroll offset before the last scroll.
+        /// </summary>
+        private double lastPosition;
+
+        #endregion
+
         #region Constructor
 
         /// <summary>
@@ -17,6 +37,10 @@ namespace Syncfusion.Maui.ListView
         {
             this.ListView = listView;
             this.Scrolled += this.OnScrolled;
+            this.idleTimer = this.Dispatcher.CreateTimer();
+            this.idleTimer.Interval = TimeSpan.FromMilliseconds(100);
+            this.idleTimer.IsRepeating = false;
+            this.idleTimer.Tick += (sender, e) => this.SetScrollState(ScrollState.Idle);
         }
 
         #endregion
@@ -46,6 +70,7 @@ namespace Syncfusion.Maui.ListView
             set
             {
                 var scrollView = (IScrollView)this;
+                this.isProgrammatic = true;
                 if (this.Orientation == ScrollOrientation.Horizontal)
                 {
                     scrollView.HorizontalOffset = value;
@@ -54,6 +79,8 @@ namespace Syncfusion.Maui.ListView
                 {
                     scrollView.VerticalOffset = value;
                 }
+
+                this.isProgrammatic = false;
             }
         }
 
@@ -68,6 +95,7 @@ namespace Syncfusion.Maui.ListView
         {
             var content = this.ListView.VisualContainer as IView;
             var size = content.Measure(widthConstraint, heightConstraint);
+            ((Syncfusion.Maui.Core.IParallaxView)this.ListView).ScrollableContentSize = size;
             this.DesiredSize = new Size(double.IsInfinity(widthConstraint) ? size.Width : widthConstraint, double.IsInfinity(heightConstraint) ? size.Height : heightConstraint);
             return this.DesiredSize;
         }
@@ -92,8 +120,32 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private void OnScrolled(object? sender, ScrolledEventArgs e)
         {
+            // While scrolling is disabled, a scroll by the user is undone.
+            if (!this.ListView.IsScrollingEnabled && !this.isProgrammatic)
+            {
+                this.ScrollPosition = this.lastPosition;
+                return;
+            }
+
+            this.lastPosition = this.ScrollPosition;
+            this.SetScrollState(this.isProgrammatic ? ScrollState.Programmatic : ScrollState.Dragging);
+            this.idleTimer.Stop();
+            this.idleTimer.Start();
             this.ListView.CanAutoOnScroll = true;
             this.ListView.VisualContainer?.OnScrollChanged();
+            this.ListView.RaiseScrolling(new Syncfusion.Maui.Core.ParallaxScrollingEventArgs(e.ScrollX, e.ScrollY));
+        }
+
+        /// <summary>
+        /// Sets the scrolling state and raises ScrollStateChanged when it changes.
+        /// </summary>
+        private void SetScrollState(ScrollState state)
+        {
+            if (this.CurrentScrollState != state)
+            {
+                this.CurrentScrollState = state;
+                this.ListView.RaiseScrollStateChanged(new ScrollStateChangedEventArgs { ScrollState = state });
+            }
         }
 
         #endregion

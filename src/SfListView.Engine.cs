@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 
 namespace Syncfusion.Maui.ListView
@@ -104,6 +105,22 @@ namespace Syncfusion.Maui.ListView
                 this.SelectionController.IsInKeyFocus = false;
                 this.SelectionController.SelectItem(itemInfo.DataItem);
             }
+        }
+
+        /// <summary>
+        /// Raises the <see cref="ScrollStateChanged"/> event.
+        /// </summary>
+        internal void RaiseScrollStateChanged(ScrollStateChangedEventArgs args)
+        {
+            this.ScrollStateChanged?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Raises the parallax host's Scrolling event.
+        /// </summary>
+        internal void RaiseScrolling(ParallaxScrollingEventArgs args)
+        {
+            this.Scrolling?.Invoke(this, args);
         }
 
         /// <summary>
@@ -340,6 +357,11 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private void OnDisplayItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
+            if (this.CanMaintainScrollPosition)
+            {
+                this.InitializeScrollPositionStrategy();
+            }
+
             this.visualContainer?.InvalidateRows();
         }
 
@@ -387,6 +409,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private void InitializeScrollPositionStrategy()
         {
+            this.visualContainer?.KeepFirstVisibleRow();
         }
 
         /// <summary>

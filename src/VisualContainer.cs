@@ -36,6 +36,11 @@ namespace Syncfusion.Maui.ListView
         private bool isLoadMoreRequested;
 
         /// <summary>
+        /// The data item of the first row in view, and its offset from the top of the view, to keep there when the rows are built anew.
+        /// </summary>
+        private (object Item, double Offset)? scrollAnchor;
+
+        /// <summary>
         /// The header of the group at the top of the view, pinned there while its group scrolls under it.
         /// </summary>
         private ListViewItemInfoBase? stickyGroupHeader;
@@ -163,10 +168,25 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Notes the first data row in view and where it stands, so that the next build of the rows keeps it there.
+        /// </summary>
+        internal void KeepFirstVisibleRow()
+        {
+            var layout = this.ListView.ItemsLayout;
+            var first = this.ScrollRows.GetVisibleLines().Where(line => line.Region == ScrollAxisRegion.Body && line.LineIndex < layout.Lines.Count)
+                .SelectMany(line => layout.Lines[line.LineIndex]).FirstOrDefault(row => row.ItemType == ItemType.Item);
+            if (first != null)
+            {
+                this.scrollAnchor = (first.DataItem, this.ScrollRows.GetLineOrigin(layout.GetLineIndex(first)) - this.ScrollOffset);
+            }
+        }
+
+        /// <summary>
         /// Realizes the rows that scrolled into view and places them.
         /// </summary>
         internal void OnScrollChanged()
         {
+            this.scrollAnchor = null;
             this.LayoutRows();
             if (this.ListView.DragDropController?.IsInDragging == true)
             {
@@ -239,6 +259,7 @@ namespace Syncfusion.Maui.ListView
             {
                 this.ScrollRows.SetLineSizes(layout.GetLineSizes(double.IsInfinity(viewSize) ? 0 : viewSize));
                 this.ScrollRows.ViewSize = double.IsInfinity(viewSize) ? this.TotalExtent : viewSize;
+                this.ApplyScrollAnchor();
                 this.UpdateRows();
             }
             while (passes++ < 3 && layout.UpdateMeasuredSizes(this.realizedRows, this.crossSize));
@@ -502,6 +523,25 @@ namespace Syncfusion.Maui.ListView
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Scrolls so that the noted first row stands where it stood before the rows were built anew.
+        /// </summary>
+        private void ApplyScrollAnchor()
+        {
+            if (this.scrollAnchor is not (object item, double offset))
+            {
+                return;
+            }
+
+            this.scrollAnchor = null;
+            var row = this.ListView.ItemsLayout.Items.FirstOrDefault(row => row.ItemType == ItemType.Item && Equals(row.DataItem, item));
+            if (row != null)
+            {
+                double position = this.ScrollRows.GetLineOrigin(this.ListView.ItemsLayout.GetLineIndex(row)) - offset;
+                this.ScrollOwner.ScrollPosition = Math.Clamp(position, 0, Math.Max(0, this.TotalExtent - this.ScrollRows.ViewSize));
+            }
         }
 
         /// <summary>
