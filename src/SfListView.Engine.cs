@@ -5,6 +5,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.Popup;
 
 namespace Syncfusion.Maui.ListView
 {
@@ -417,6 +418,30 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         private void OnShowFilteringUI(object parameter)
         {
+            if (this.FilteringUITemplate == null || this.filteringPopup != null)
+            {
+                return;
+            }
+
+            this.filterOverlay = new Grid { BackgroundColor = Color.FromArgb("#52000000") };
+            this.filterOverlay.AddGestureListener(new FilterOverlayTapListener(this));
+            this.filteringPopup = new SfPopup { HeaderTitle = this.FilteringUITitle, ContentTemplate = this.FilteringUITemplate, BindingContext = this };
+            this.filteringPopup.Closed += this.OnFilteringPopupClosed;
+            this.Children.Add(this.filterOverlay);
+            this.Children.Add(this.filteringPopup);
+            this.filteringPopup.Show();
+        }
+
+        /// <summary>
+        /// Removes the overlay and the filtering popup once the popup is closed.
+        /// </summary>
+        private void OnFilteringPopupClosed(object? sender, EventArgs e)
+        {
+            this.Children.Remove(this.filteringPopup!);
+            this.Children.Remove(this.filterOverlay!);
+            this.filteringPopup!.Closed -= this.OnFilteringPopupClosed;
+            this.filteringPopup = null;
+            this.filterOverlay = null;
         }
 
         /// <summary>
@@ -454,6 +479,44 @@ namespace Syncfusion.Maui.ListView
         {
             this.IsCtrlKeyPressed = args.IsCtrlKeyPressed;
             this.IsShiftKeyPressed = args.IsShiftKeyPressed;
+        }
+
+        #endregion
+
+        #region FilterOverlayTapListener
+
+        /// <summary>
+        /// Closes the filtering popup when the overlay around it is tapped.
+        /// </summary>
+        private class FilterOverlayTapListener : ITapGestureListener
+        {
+            /// <summary>
+            /// The list view whose popup is closed.
+            /// </summary>
+            private readonly SfListView listView;
+
+            /// <summary>
+            /// Initializes a new instance of the <see cref="FilterOverlayTapListener"/> class.
+            /// </summary>
+            internal FilterOverlayTapListener(SfListView listView)
+            {
+                this.listView = listView;
+            }
+
+            /// <summary>
+            /// Closes the filtering popup.
+            /// </summary>
+            public void OnTap(TapEventArgs e)
+            {
+                this.listView.filteringPopup?.Dismiss();
+            }
+
+            /// <summary>
+            /// Takes every tap on the overlay.
+            /// </summary>
+            public void ShouldHandleTap(object? view)
+            {
+            }
         }
 
         #endregion
