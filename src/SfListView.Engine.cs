@@ -66,7 +66,7 @@ namespace Syncfusion.Maui.ListView
         #region Internal Methods
 
         /// <summary>
-        /// Builds the rows anew at once; a full refresh also drops the kept row views.
+        /// Builds the rows anew on the next layout pass; a full refresh also gives them new views.
         /// </summary>
         internal void RefreshView(bool isFullRefresh)
         {
