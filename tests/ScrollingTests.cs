@@ -97,6 +97,30 @@ namespace Tests
         }
 
         [Fact]
+        public void RowViewsAreReusedOrMadeAnewAsTheCachingStrategiesSay()
+        {
+            var host = Host.Start();
+            var listView = ShowList(host);
+            var first = Rows(listView);
+            Scroll(listView, 1000);
+            Assert.NotEmpty(Rows(listView).Intersect(first));
+
+            listView.CachingStrategy = CachingStrategy.CreateViews;
+            host.Layout();
+            var before = Rows(listView);
+            Scroll(listView, 2000);
+            Assert.Empty(Rows(listView).Intersect(before));
+
+            listView.ItemsSourceChangeCachingStrategy = ItemsSourceChangeCachingStrategy.ReuseViews;
+            listView.CachingStrategy = CachingStrategy.ReuseViews;
+            host.Layout();
+            before = Rows(listView);
+            listView.ItemsSource = People(50);
+            host.Layout();
+            Assert.NotEmpty(Rows(listView).Intersect(before));
+        }
+
+        [Fact]
         public void InsertingAboveTheFirstRowInViewKeepsItInPlace()
         {
             var host = Host.Start();
