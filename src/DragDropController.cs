@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Specialized;
 using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -41,6 +42,11 @@ namespace Syncfusion.Maui.ListView
         /// The indexes of the dragged item before the drag and where it would be dropped.
         /// </summary>
         private int oldIndex, newIndex;
+
+        /// <summary>
+        /// Whether an ItemDragging handler cancelled the drag of the touch that is still down.
+        /// </summary>
+        private bool isCancelled;
 
         #endregion
 
@@ -89,7 +95,7 @@ namespace Syncfusion.Maui.ListView
             {
                 bool isVertical = listView.Orientation == ItemsLayoutOrientation.Vertical;
                 double along = Math.Abs(isVertical ? offset.Y : offset.X), across = Math.Abs(isVertical ? offset.X : offset.Y);
-                if (!this.IsInDragging && itemInfo != null && (listView.DragStartMode & DragStartMode.OnTap) == DragStartMode.OnTap && along >= 7 && along > across && !listView.SwipeController.IsInSwiping)
+                if (!this.IsInDragging && !this.isCancelled && itemInfo != null && (listView.DragStartMode & DragStartMode.OnTap) == DragStartMode.OnTap && along >= 7 && along > across && !listView.SwipeController.IsInSwiping)
                 {
                     this.StartDrag(itemInfo, new Point(rawPoint.X - offset.X, rawPoint.Y - offset.Y));
                 }
@@ -105,9 +111,14 @@ namespace Syncfusion.Maui.ListView
                     }
                 }
             }
-            else if (this.IsInDragging)
+            else
             {
-                this.Drop();
+                if (this.IsInDragging)
+                {
+                    this.Drop();
+                }
+
+                this.isCancelled = false;
             }
         }
 
@@ -228,6 +239,10 @@ namespace Syncfusion.Maui.ListView
                 int targetIndex = source.IndexOf(target);
                 source.RemoveAt(source.IndexOf(item));
                 source.Insert(targetIndex, item);
+                if (source is not INotifyCollectionChanged)
+                {
+                    listView.DataSource.RefreshFilter();
+                }
             }
         }
 
@@ -238,6 +253,7 @@ namespace Syncfusion.Maui.ListView
         {
             var args = new ItemDraggingEventArgs { Action = action, DataItem = this.DragItemInfo!.DataItem, OldIndex = this.oldIndex, NewIndex = this.newIndex };
             this.ListView!.RaiseItemDragging(args);
+            this.isCancelled |= args.Cancel;
             if (args.Cancel && this.IsInDragging)
             {
                 this.IsInDragging = false;

@@ -1008,7 +1008,7 @@ namespace Syncfusion.Maui.ListView
             }
             else if (e.Action == PointerActions.Cancelled)
             {
-                gestureState = GestureStatus.Canceled;
+                gestureState = GestureStatus.Completed;
             }
             else if (e.Action == PointerActions.Released)
             {

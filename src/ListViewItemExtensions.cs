@@ -1,3 +1,4 @@
+using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
@@ -12,12 +13,13 @@ namespace Syncfusion.Maui.ListView
     internal static class ListViewItemExtensions
     {
         /// <summary>
-        /// Gets a point of a row in the coordinates of the screen.
+        /// Gets a point in the coordinates of the screen from a point of the view whose platform view is given, found in the row's list view.
         /// </summary>
         internal static Point GetRawPoints(ListViewItem item, Point touchPoint, object? platformView)
         {
             double x = touchPoint.X, y = touchPoint.Y;
-            for (Element? element = item; element is VisualElement view; element = element.Parent)
+            var touched = item.ListViewItemInfo?.ListView.GetVisualTreeDescendants().OfType<VisualElement>().FirstOrDefault(view => view.Handler?.PlatformView == platformView);
+            for (Element? element = touched ?? item; element is VisualElement view; element = element.Parent)
             {
                 x += view.X;
                 y += view.Y;

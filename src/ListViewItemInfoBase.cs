@@ -59,9 +59,9 @@ namespace Syncfusion.Maui.ListView
         internal bool IsInSwipe { get; set; }
 
         /// <summary>
-        /// Gets or sets the position at which the touch that swipes the row began.
+        /// Gets or sets the position at which the touch that swipes the row began; -1 while no touch is pressed.
         /// </summary>
-        internal double InitialPosition { get; set; }
+        internal double InitialPosition { get; set; } = -1;
 
         /// <summary>
         /// Gets a value indicating whether the row's view has been measured and arranged.

@@ -53,15 +53,25 @@ namespace Tests
             Assert.Equal("Start Person 1 1>1", events[0]);
             Assert.Equal("Drop Person 1 1>4", events.Last());
             Assert.Empty(listView.GetVisualTreeDescendants().OfType<DragItemView>());
+
+            listView.ItemsSource = new List<Person>(People(6));
+            host.Layout();
+            row = Rows(listView)[1];
+            host.Touch(row, PointerActions.Pressed, new Point(10, 25));
+            MoveDown(host, row, 10, 75, 225);
+            host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(10, 225)));
+            host.Layout();
+            Assert.Equal(new[] { "Person 0", "Person 2", "Person 3", "Person 4", "Person 1", "Person 5" }, Texts(listView));
         }
 
         [Fact]
-        public void ACancelledDropPutsTheRowBack()
+        public void ACancelledDropOrDragPutsTheRowBackForTheRestOfTheGesture()
         {
             var host = Host.Start();
             var events = new List<string>();
             var listView = ShowList(host, 6, events);
-            listView.ItemDragging += (s, e) => e.Cancel = e.Action == DragAction.Drop;
+            bool cancelDragging = false;
+            listView.ItemDragging += (s, e) => e.Cancel = e.Action == DragAction.Drop || (cancelDragging && e.Action == DragAction.Dragging && e.NewIndex == 2);
             var row = Rows(listView)[0];
 
             host.Touch(row, PointerActions.Pressed, new Point(10, 25));
@@ -71,6 +81,18 @@ namespace Tests
 
             Assert.Equal(Enumerable.Range(0, 6).Select(i => "Person " + i), Texts(listView));
             Assert.Equal("Person 0", ((Label)row.Content!).Text);
+
+            events.Clear();
+            cancelDragging = true;
+            row = Rows(listView)[1];
+            host.Touch(row, PointerActions.Pressed, new Point(10, 25));
+            MoveDown(host, row, 10, 75, 225);
+            host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(10, 225)));
+            host.Layout();
+
+            Assert.Equal(Enumerable.Range(0, 6).Select(i => "Person " + i), Texts(listView));
+            Assert.Single(events, item => item.StartsWith("Start"));
+            Assert.DoesNotContain(events, item => item.StartsWith("Drop"));
         }
 
         [Fact]
@@ -98,9 +120,10 @@ namespace Tests
             host.Layout();
             var indicator = Rows(listView)[2].Content!;
             host.Touch(indicator, PointerActions.Pressed, new Point(5, 5));
-            host.Touch(indicator, PointerActions.Moved, new Point(5, 60));
-            host.Touch(indicator, PointerActions.Released, new Point(5, 60));
-            Assert.Equal("Drop Person 2 2>3", events.Last());
+            MoveDown(host, indicator, 5, 105, 205);
+            Assert.Equal(new Rect(0, 200, 300, 50), listView.GetVisualTreeDescendants().OfType<DragItemView>().Single().Bounds);
+            host.Touch(indicator, PointerActions.Released, host.ToLocal(indicator, new Point(5, 205)));
+            Assert.Equal("Drop Person 2 2>4", events.Last());
         }
 
         [Fact]

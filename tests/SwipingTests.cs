@@ -113,5 +113,33 @@ namespace Tests
             Assert.All(events, item => Assert.StartsWith("starting", item));
             Assert.Equal(new Rect(0, 0, 300, 50), row.Bounds);
         }
+
+        [Fact]
+        public void AMoveWithoutAPressOrACancelledTouchLeavesSwipingWorking()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            var rows = Rows(listView);
+
+            host.Touch(rows[2], PointerActions.Moved, new Point(150, 25), PointerDeviceType.Mouse);
+            host.Touch(rows[2], PointerActions.Moved, new Point(160, 25), PointerDeviceType.Mouse);
+            Assert.Empty(events);
+
+            host.Touch(rows[1], PointerActions.Pressed, new Point(10, 25));
+            for (double x = 20; x <= 150; x += 10)
+            {
+                host.Touch(rows[1], PointerActions.Moved, host.ToLocal(rows[1], new Point(x, 75)));
+            }
+
+            host.Touch(rows[1], PointerActions.Cancelled, host.ToLocal(rows[1], new Point(150, 75)));
+            host.RunAnimations();
+            Assert.Equal("ended 100", events.Last());
+
+            Drag(host, rows[3], 10, 150, 175);
+            Assert.Equal(new[] { "reset 1", "starting 3 Right" }, events.SkipWhile(item => item != "reset 1").Take(2));
+            Assert.Equal(new Rect(0, 50, 300, 50), rows[1].Bounds);
+            Assert.Equal(new Rect(100, 150, 300, 50), rows[3].Bounds);
+        }
     }
 }
