@@ -142,6 +142,14 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
+        /// Gets the number of rows that stand ahead of the display items: the header, pinned or not, and a load more row above them.
+        /// </summary>
+        internal int GetRowCountAheadOfItems()
+        {
+            return this.Items.TakeWhile(item => item.ItemType == ItemType.Header || item.ItemType == ItemType.LoadMore).Count();
+        }
+
+        /// <summary>
         /// Gets the row of a data item.
         /// </summary>
         internal ListViewItemInfoBase GetItemInfo(object dataItem)

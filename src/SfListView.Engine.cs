@@ -81,7 +81,7 @@ namespace Syncfusion.Maui.ListView
             if (gesture == TouchGesture.Tap)
             {
                 var group = this.DataSource?.Groups.Cast<Syncfusion.Maui.DataSource.Group>().FirstOrDefault(item => item.Items.Contains(itemInfo.DataItem));
-                this.ItemTapped?.Invoke(this, new ItemTappedEventArgs(group!, itemInfo.DataItem, itemInfo.ItemIndex));
+                this.ItemTapped?.Invoke(this, new ItemTappedEventArgs(group!, itemInfo.DataItem, itemInfo.ItemIndex - this.ItemsLayout.GetRowCountAheadOfItems()));
                 ExecuteCommand(this.TapCommand, this.TapCommandParameter ?? itemInfo.DataItem);
             }
             else if (gesture == TouchGesture.DoubleTap)

@@ -2674,13 +2674,10 @@ namespace Syncfusion.Maui.ListView
             // Display items are searched, not the raw ItemsSource. With grouping or filtering, the
             // index can differ from the item's place in the source collection.
             var dataIndex = DataSource.DisplayItems.IndexOf(itemData);
-            // A manual load-more row placed AboveItem takes one row ahead of the data rows, so it
-            // is counted here. Any other option or position adds nothing.
-            int loadmoreCount = LoadMoreOption == Syncfusion.Maui.ListView.LoadMoreOption.Manual && LoadMorePosition == Syncfusion.Maui.ListView.LoadMorePosition.AboveItem ? 1 : 0;
-            // The row index passed on counts the load-more row and a scrollable header ahead of
-            // the display index. For example, display index 4 with a manual AboveItem load-more
-            // row and a scrollable header scrolls to row 6.
-            dataIndex = dataIndex + loadmoreCount + (this.HasScrollableHeader() ? 1 : 0);
+            // The row index passed on counts the rows that the layout builds ahead of the display
+            // index: the header, pinned or not, and a load-more row placed AboveItem, manual or busy.
+            // For example, display index 4 with a header and an AboveItem load-more row scrolls to row 6.
+            dataIndex = dataIndex + (ItemsLayout?.GetRowCountAheadOfItems() ?? 0);
             // Without an ItemsLayout the call ends quietly and no scroll is requested.
             if (ItemsLayout is not null)
             {

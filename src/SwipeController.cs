@@ -186,7 +186,7 @@ namespace Syncfusion.Maui.ListView
                 ResetSwipeEventArgs eventArgs = new ResetSwipeEventArgs()
                 {
                     DataItem = item.ListViewItemInfo!.DataItem,
-                    Index = item.ListViewItemInfo!.ItemIndex,
+                    Index = ResolveItemIndex(item.ListViewItemInfo!.ItemIndex),
                     OffSet = item.ListViewItemInfo!.SwipeOffset
                 };
 
@@ -861,25 +861,12 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Converts the internal item index into the index reported to handlers. In a linear
-        /// layout, a scrollable header shifts it down by one, and otherwise a sticky group header
-        /// shifts it up by one.
+        /// Converts the internal item index into the index reported to handlers, the item's place
+        /// in the display items: the rows ahead of the items (header, load-more row) shift it down.
         /// </summary>
         private int ResolveItemIndex(int itemIndex)
         {
-            if (this.ListView.ItemsLayout is LinearLayout)
-            {
-                if (this.ListView.HasScrollableHeader())
-                {
-                    return itemIndex - 1;
-                }
-                else if (this.ListView.HasStickyGroupHeader())
-                {
-                    return itemIndex + 1;
-                }
-            }
-
-            return itemIndex;
+            return itemIndex - this.ListView.ItemsLayout!.GetRowCountAheadOfItems();
         }
 
         #endregion

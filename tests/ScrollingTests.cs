@@ -136,5 +136,30 @@ namespace Tests
             Assert.Equal(620, ScrollViewOf(listView).ScrollY);
             Assert.Equal(new Rect(0, 600, 300, 50), Rows(listView).Single(row => ((Label)row.Content!).Text == "Person 10").Bounds);
         }
+
+        [Fact]
+        public void ScrollingToAnItemCountsThePinnedHeaderAndABusyRowAboveTheItems()
+        {
+            var host = Host.Start();
+            var listView = ShowList(host);
+            var people = (IList<Person>)listView.ItemsSource;
+            listView.HeaderTemplate = new DataTemplate(() => new Label { Text = "Header" });
+            listView.HeaderSize = 40;
+            listView.IsStickyHeader = true;
+            host.Layout();
+
+            listView.ScrollTo(people[20], ScrollToPosition.Start);
+            Assert.Equal(1000, ScrollViewOf(listView).ScrollY);
+            listView.ScrollTo(people[40], ScrollToPosition.MakeVisible);
+            Assert.Equal(1690, ScrollViewOf(listView).ScrollY);
+
+            listView.HeaderTemplate = null;
+            listView.LoadMoreOption = LoadMoreOption.Auto;
+            listView.LoadMorePosition = LoadMorePosition.AboveItem;
+            listView.IsLazyLoading = true;
+            host.Layout();
+            listView.ScrollTo(people[10], ScrollToPosition.Start);
+            Assert.Equal(550, ScrollViewOf(listView).ScrollY);
+        }
     }
 }

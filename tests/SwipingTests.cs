@@ -141,5 +141,36 @@ namespace Tests
             Assert.Equal(new Rect(0, 50, 300, 50), rows[1].Bounds);
             Assert.Equal(new Rect(100, 150, 300, 50), rows[3].Bounds);
         }
+
+        [Fact]
+        public void SwipeAndTapEventsGiveTheItemsPlaceInTheDisplayItems()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            var tapped = new List<int>();
+            listView.ItemTapped += (s, e) => tapped.Add(e.ItemIndex);
+            listView.HeaderTemplate = new DataTemplate(() => new Label { Text = "Header" });
+            listView.HeaderSize = 50;
+            listView.IsStickyHeader = true;
+            host.Layout();
+
+            Drag(host, Rows(listView)[3], 10, 150, 175);
+            Assert.Equal("starting 2 Right", events[0]);
+            host.TapAt(new Point(150, 75));
+            host.RunAnimations();
+            Assert.Equal("reset 2", events.Last());
+            host.TapAt(new Point(150, 175));
+            Assert.Equal(new[] { 2 }, tapped);
+
+            events.Clear();
+            listView.HeaderTemplate = null;
+            listView.IsStickyGroupHeader = true;
+            listView.GroupHeaderSize = 50;
+            listView.DataSource.GroupDescriptors.Add(new Syncfusion.Maui.DataSource.GroupDescriptor { KeySelector = item => ((Person)item).Name.EndsWith('0') ? "A" : "B" });
+            host.Layout();
+            Drag(host, Rows(listView)[4], 10, 150, 225);
+            Assert.Equal("starting 4 Right", events[0]);
+        }
     }
 }

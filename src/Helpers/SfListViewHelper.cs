@@ -38,14 +38,6 @@ namespace Syncfusion.Maui.ListView.Helpers
         }
 
         /// <summary>
-        /// Gets a value indicating whether a header row that scrolls precedes the items.
-        /// </summary>
-        internal static bool HasScrollableHeader(this SfListView listView)
-        {
-            return listView.HeaderTemplate != null && !listView.IsStickyHeader;
-        }
-
-        /// <summary>
         /// Gets a value indicating whether the list runs horizontally from right to left.
         /// </summary>
         internal static bool HasHorizontalRTL(SfListView listView)
