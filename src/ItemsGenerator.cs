@@ -48,12 +48,12 @@ namespace Syncfusion.Maui.ListView
         #region Methods
 
         /// <summary>
-        /// Gets a view for a row: a kept view whose content fits, else a new one.
+        /// Gets a view for a row: a kept view whose content fits when the caching strategy reuses views, else a new one.
         /// </summary>
         internal ListViewItem GetElement(ListViewItemInfoBase itemInfo)
         {
             var key = this.GetContentKey(itemInfo);
-            if (!this.recycledItems.TryGetValue(key, out var items) || !items.TryPop(out var element))
+            if (this.ListView.CachingStrategy != CachingStrategy.ReuseViews || !this.recycledItems.TryGetValue(key, out var items) || !items.TryPop(out var element))
             {
                 element = new ListViewItem();
                 this.contentKeys[element] = key;

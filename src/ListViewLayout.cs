@@ -191,7 +191,7 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Measures the content of the item rows in view that have no measured size yet, when the rows fit their content; tells whether a size changed.
+        /// Measures the content of the item rows in view that have no measured size yet, at the cross size of their place on the line, when the rows fit their content; tells whether a size changed.
         /// </summary>
         internal bool UpdateMeasuredSizes(IEnumerable<ListViewItemInfoBase> rows, double crossSize)
         {
@@ -205,9 +205,9 @@ namespace Syncfusion.Maui.ListView
             bool isVertical = listView.Orientation == ItemsLayoutOrientation.Vertical;
             foreach (var row in rows.Where(row => row.ItemType == ItemType.Item && row.Element != null && !this.measuredSizes.ContainsKey(row)))
             {
-                var spacing = listView.ItemSpacing;
-                var size = isVertical ? ((IView)row.Element!).Measure(Math.Max(0, crossSize - spacing.HorizontalThickness), double.PositiveInfinity).Height
-                    : ((IView)row.Element!).Measure(double.PositiveInfinity, Math.Max(0, crossSize - spacing.VerticalThickness)).Width;
+                var bounds = this.GetRowBounds(row, new VisibleLineInfo(), crossSize);
+                var size = isVertical ? ((IView)row.Element!).Measure(bounds.Width, double.PositiveInfinity).Height
+                    : ((IView)row.Element!).Measure(double.PositiveInfinity, bounds.Height).Width;
                 this.measuredSizes[row] = size;
                 isChanged = true;
             }

@@ -116,10 +116,16 @@ namespace Syncfusion.Maui.ListView
         #region Private Methods
 
         /// <summary>
-        /// Realizes the rows that scrolled into view.
+        /// Realizes the rows that scrolled into view, and reports the scroll.
         /// </summary>
         private void OnScrolled(object? sender, ScrolledEventArgs e)
         {
+            // The undoing of a blocked scroll leaves the offset where it was, and is not reported.
+            if (!this.ListView.IsScrollingEnabled && this.ScrollPosition == this.lastPosition)
+            {
+                return;
+            }
+
             // While scrolling is disabled, a scroll by the user is undone.
             if (!this.ListView.IsScrollingEnabled && !this.isProgrammatic)
             {

@@ -89,7 +89,7 @@ namespace Syncfusion.Maui.ListView
         }
 
         /// <summary>
-        /// Makes the item set in code as SelectedItem the selection.
+        /// Makes the item set in code as SelectedItem the selection; under None, SelectedItem goes back to null.
         /// </summary>
         internal void OnSelectedItemChanged(object newValue)
         {
@@ -112,6 +112,10 @@ namespace Syncfusion.Maui.ListView
 
             this.isUpdating = false;
             this.UpdateRows();
+            if (newValue != null && this.ListView.SelectionMode == SelectionMode.None)
+            {
+                this.ListView.SelectedItem = null!;
+            }
         }
 
         /// <summary>

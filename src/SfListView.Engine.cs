@@ -283,7 +283,9 @@ namespace Syncfusion.Maui.ListView
             }
             else if (propertyName == nameof(this.SelectionMode) && this.SelectedItems.Count > (this.SelectionMode == SelectionMode.Single ? 1 : this.SelectionMode == SelectionMode.None ? 0 : int.MaxValue))
             {
-                this.SelectedItem = this.SelectionMode == SelectionMode.Single ? this.SelectedItems.Last() : null!;
+                var selectedItem = this.SelectionMode == SelectionMode.Single ? this.SelectedItems.Last() : null!;
+                this.SelectedItem = selectedItem;
+                this.SelectionController.OnSelectedItemChanged(selectedItem);
             }
             else if (propertyName == nameof(this.StartSwipeTemplate) && this.StartSwipeTemplate is not DataTemplateSelector && this.StartSwipeTemplate != null)
             {

@@ -616,7 +616,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public static readonly BindableProperty GroupItemSeparatorThicknessProperty =
             BindableProperty.Create(nameof(GroupItemSeparatorThickness),
-                typeof(double),
+                typeof(double?),
                 typeof(SfListView),
                 null,
                coerceValue: CoerceGroupItemSeparatorThickness,

@@ -65,5 +65,27 @@ namespace Tests
             Assert.Equal(new[] { new Rect(0, 0, 300, 50), new Rect(0, 50, 300, 70), new Rect(0, 120, 300, 50) }, Rows(listView).Select(row => row.Bounds));
             Assert.Equal(new[] { "0 50", "1 50", "2 50" }, queried.Take(3));
         }
+
+        [Fact]
+        public void InAGridEachCellIsMeasuredAtItsWidthAndItsLineTakesTheTallest()
+        {
+            var host = Host.Start();
+            var template = new DataTemplate(() => new WidthDependentView());
+            var listView = new SfListView { ItemsSource = People(3), ItemTemplate = template, ItemSize = 50, AutoFitMode = AutoFitMode.Height, ItemsLayout = new GridLayout { SpanCount = 3 } };
+            host.Show(listView, 300, 400);
+
+            Assert.Equal(new Rect(100, 0, 100, 60), Rows(listView)[1].Bounds);
+        }
+
+        /// <summary>
+        /// A view 60 high at 100 wide or less, and 20 high when wider.
+        /// </summary>
+        private class WidthDependentView : View
+        {
+            protected override Size MeasureOverride(double widthConstraint, double heightConstraint)
+            {
+                return new Size(widthConstraint, widthConstraint <= 100 ? 60 : 20);
+            }
+        }
     }
 }

@@ -57,16 +57,18 @@ namespace Tests
         }
 
         [Fact]
-        public void GroupHeadersDrawTheirBorder()
+        public void GroupHeadersDrawTheirBorderAndTheItemSeparatorThicknessByDefault()
         {
             var host = Host.Start();
-            var listView = new SfListView { ItemsSource = People(1), GroupHeaderSize = 30, ShowGroupHeaderBorder = true, GroupHeaderBorderColor = Colors.Red, GroupHeaderBorderThickness = new Thickness(2), GroupHeaderBorderMargin = new Thickness(3) };
+            var listView = new SfListView { ItemsSource = People(1), GroupHeaderSize = 30, ShowGroupHeaderBorder = true, GroupHeaderBorderColor = Colors.Red, GroupHeaderBorderThickness = new Thickness(2), GroupHeaderBorderMargin = new Thickness(3), ShowGroupItemSeparator = true, ItemSeparatorThickness = 3 };
             listView.DataSource.GroupDescriptors.Add(new GroupDescriptor { KeySelector = item => "Group" });
             host.Show(listView, 300, 400);
 
             var calls = Draw(host, Rows(listView)[0]);
             Assert.Contains("StrokeColor([Color: Red=1, Green=0, Blue=0, Alpha=1])", calls);
             Assert.Contains("DrawRectangle(4, 4, 292, 22)", calls);
+            Assert.Contains("StrokeSize(3)", calls);
+            Assert.Contains("DrawLine(0, 28.5, 300, 28.5)", calls);
         }
 
         [Fact]
@@ -82,8 +84,13 @@ namespace Tests
             host.PointerExit(rows[1]);
             Assert.DoesNotContain("FillRectangle(0, 0, 300, 50)", Draw(host, rows[1]));
 
+            var handler = (StandInHandler)rows[2].Handler!;
             host.Touch(rows[2], PointerActions.Pressed, new Point(5, 5));
+            Assert.Equal(1, handler.RedrawCount);
             Assert.Contains(Draw(host, rows[2]), call => call.StartsWith("FillRectangle"));
+            host.RunAnimations();
+            Assert.Equal(2, handler.RedrawCount);
+            Assert.DoesNotContain(Draw(host, rows[2]), call => call.StartsWith("FillRectangle"));
             host.Touch(rows[2], PointerActions.Released, new Point(5, 5));
 
             host.KeyDown(listView, KeyboardKey.Down);

@@ -84,10 +84,14 @@ namespace Tests
             var host = Host.Start();
             var listView = ShowList(host);
             listView.ScrollBarVisibility = ScrollBarVisibility.Always;
+            var reported = new List<string>();
+            listView.ScrollStateChanged += (s, e) => reported.Add(e.ScrollState.ToString());
+            ((IParallaxView)listView).Scrolling += (s, e) => reported.Add("scrolling");
 
             listView.IsScrollingEnabled = false;
             Scroll(listView, 300);
             Assert.Equal(0, ScrollViewOf(listView).ScrollY);
+            Assert.Empty(reported);
             Assert.Equal(ScrollBarVisibility.Never, ScrollViewOf(listView).VerticalScrollBarVisibility);
 
             listView.IsScrollingEnabled = true;
@@ -104,11 +108,13 @@ namespace Tests
             var first = Rows(listView);
             Scroll(listView, 1000);
             Assert.NotEmpty(Rows(listView).Intersect(first));
+            var before = Rows(listView).Concat(first).ToList();
+            Scroll(listView, 0);
 
             listView.CachingStrategy = CachingStrategy.CreateViews;
             host.Layout();
-            var before = Rows(listView);
-            Scroll(listView, 2000);
+            before.AddRange(Rows(listView));
+            Scroll(listView, 1500);
             Assert.Empty(Rows(listView).Intersect(before));
 
             listView.ItemsSourceChangeCachingStrategy = ItemsSourceChangeCachingStrategy.ReuseViews;

@@ -148,5 +148,35 @@ namespace Tests
             Assert.Equal(new object[] { people[1], people[2] }, listView.SelectedItems);
             Assert.Same(people[3], listView.CurrentItem);
         }
+
+        [Fact]
+        public void ANarrowerModeOrNoneKeepsSelectedItemAndTheRowsInStep()
+        {
+            var host = Host.Start();
+            var listView = ShowList(host, SelectionMode.Multiple);
+            var people = (IList<Person>)listView.ItemsSource;
+            var model = new Model();
+            listView.SetBinding(SfListView.SelectedItemProperty, new Binding(nameof(Model.Selected), BindingMode.TwoWay, source: model));
+
+            host.TapAt(new Point(10, 10));
+            host.TapAt(new Point(10, 110));
+            listView.SelectionMode = SelectionMode.Single;
+            Assert.Equal(new object[] { people[2] }, listView.SelectedItems);
+            Assert.Equal(new object[] { people[2] }, SelectedRows(listView));
+
+            listView.SelectionMode = SelectionMode.None;
+            listView.SelectedItem = people[1];
+            Assert.Null(listView.SelectedItem);
+            Assert.Null(model.Selected);
+            Assert.Empty(SelectedRows(listView));
+        }
+
+        /// <summary>
+        /// A model whose property is bound to the selected item.
+        /// </summary>
+        private class Model
+        {
+            public object? Selected { get; set; }
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the outside Syncfusion.Maui.Core package: draws the press ripple of a view.
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -20,6 +21,7 @@ namespace Syncfusion.Maui.Core
         public EffectsRenderer(View drawableView)
         {
             this.drawableView = drawableView;
+            this.RippleBoundsCollection.CollectionChanged += this.OnRippleBoundsChanged;
         }
 
         /// <summary>Raised when the ripple animation has completed.</summary>
@@ -29,7 +31,7 @@ namespace Syncfusion.Maui.Core
         public double RippleAnimationDuration { get; set; }
 
         /// <summary>Gets or sets the areas filled when <see cref="RippleBounds"/> is empty.</summary>
-        public ObservableCollection<RectF> RippleBoundsCollection { get; set; } = new ObservableCollection<RectF>();
+        public ObservableCollection<RectF> RippleBoundsCollection { get; } = new ObservableCollection<RectF>();
 
         /// <summary>Gets or sets the brush of the ripple; nothing is drawn when it is null.</summary>
         public Brush? RippleColorBrush { get; set; }
@@ -61,6 +63,27 @@ namespace Syncfusion.Maui.Core
             {
                 this.Fill(canvas, rect, isCornerRadius);
             }
+        }
+
+        /// <summary>Redraws the view when a ripple area is added, and ends the ripple after its full duration through the view's animations: AnimationCompleted, then a redraw.</summary>
+        private void OnRippleBoundsChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action != NotifyCollectionChangedAction.Add)
+            {
+                return;
+            }
+
+            var view = this.drawableView as SfView;
+            view?.InvalidateDrawable();
+            new Animation(value => { }, 0, 1).Commit(this.drawableView, "RippleAnimation", length: (uint)this.RippleAnimationDuration, finished: (value, cancelled) =>
+            {
+                // A ripple cut short by a new one does not end the new one.
+                if (!cancelled)
+                {
+                    this.AnimationCompleted?.Invoke(this, EventArgs.Empty);
+                    view?.InvalidateDrawable();
+                }
+            });
         }
 
         /// <summary>Fills one rectangle, rounded when asked and the radius is non-zero.</summary>

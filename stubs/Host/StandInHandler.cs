@@ -15,6 +15,20 @@ namespace StandIn
         {
         }
 
+        /// <summary>Gets how many times the view asked to be redrawn.</summary>
+        public int RedrawCount { get; private set; }
+
+        /// <summary>Counts the view's requests to be redrawn, as a platform redraws it; passes every command on.</summary>
+        public override void Invoke(string command, object? args = null)
+        {
+            if (command == "InvalidateDrawable")
+            {
+                this.RedrawCount++;
+            }
+
+            base.Invoke(command, args);
+        }
+
         /// <summary>Returns the requested width and height where set, else the layout's measure (0 for leaves), clamped to the constraints.</summary>
         public override Size GetDesiredSize(double widthConstraint, double heightConstraint)
         {
