@@ -988,6 +988,10 @@ namespace Syncfusion.Maui.ListView
         {
             var listView = ListViewItemInfo!.ListView;
 
+            // A drag keeps the moves, but its release still ends the press in the swipe controller.
+            if (listView.DragDropController.IsInDragging && (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled))
+                listView.SwipeController.HandleTouchInteractions(ListViewItemInfo, GestureStatus.Completed, Point.Zero);
+
             if (listView.DragDropController.IsInDragging || listView.IsInPulling)
                 return;
 

@@ -97,6 +97,13 @@ namespace Tests
             var calls = Draw(host, rows[0]);
             Assert.Contains("StrokeSize(1.2)", calls);
             Assert.Contains("DrawRectangle(0, 0, 300, 50)", calls);
+
+            listView.ShowItemBorder = true;
+            host.Layout();
+            host.Touch(rows[1], PointerActions.Pressed, new Point(5, 5));
+            Assert.Contains("FillRectangle(1, 1, 298, 48)", Draw(host, rows[1]));
+            host.RunAnimations();
+            Assert.DoesNotContain(Draw(host, rows[1]), call => call.StartsWith("FillRectangle"));
         }
 
         [Fact]

@@ -143,6 +143,43 @@ namespace Tests
         }
 
         [Fact]
+        public void ASwipeAfterATouchOrMouseDropStartsAndTakesTheRowFromTheDrag()
+        {
+            var host = Host.Start();
+            var events = new List<string>();
+            var listView = ShowList(host, events);
+            listView.ItemDragging += (s, e) => events.Add("drag " + e.Action);
+            foreach (var deviceType in new[] { PointerDeviceType.Touch, PointerDeviceType.Mouse })
+            {
+                var row = Rows(listView)[1];
+                host.Touch(row, PointerActions.Pressed, host.ToLocal(row, new Point(10, 75)), deviceType);
+                for (double y = 85; y <= 125; y += 10)
+                {
+                    host.Touch(row, PointerActions.Moved, host.ToLocal(row, new Point(10, y)), deviceType);
+                }
+
+                host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(10, 125)), deviceType);
+                host.RunAnimations();
+                Assert.Equal("drag Drop", events.Last());
+                events.Clear();
+
+                row = Rows(listView)[3];
+                host.Touch(row, PointerActions.Pressed, host.ToLocal(row, new Point(10, 175)));
+                for (double x = 20, y = 175; y <= 275; x = Math.Min(x + 10, 60), y += x < 60 ? 0 : 10)
+                {
+                    host.Touch(row, PointerActions.Moved, host.ToLocal(row, new Point(x, y)));
+                }
+
+                host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(60, 275)));
+                host.RunAnimations();
+                Assert.Equal("starting 3 Right", events[0]);
+                Assert.DoesNotContain(events, item => item.StartsWith("drag"));
+                host.TapAt(new Point(150, 25));
+                host.RunAnimations();
+            }
+        }
+
+        [Fact]
         public void SwipeAndTapEventsGiveTheItemsPlaceInTheDisplayItems()
         {
             var host = Host.Start();

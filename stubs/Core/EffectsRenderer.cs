@@ -45,10 +45,10 @@ namespace Syncfusion.Maui.Core
         /// <summary>Sets the corner radius of rounded ripples.</summary>
         public void SetCornerRadius(CornerRadius cornerRadius) => this.cornerRadius = cornerRadius;
 
-        /// <summary>Fills the ripple area with the ripple brush.</summary>
+        /// <summary>Fills the ripple area with the ripple brush while the ripple runs.</summary>
         public void DrawEffects(ICanvas canvas, bool isCornerRadius = true)
         {
-            if (this.RippleColorBrush == null)
+            if (this.RippleColorBrush == null || !this.drawableView.AnimationIsRunning("RippleAnimation"))
             {
                 return;
             }
