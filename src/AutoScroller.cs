@@ -342,11 +342,10 @@ namespace Syncfusion.Maui.ListView
                 verticalOffset = Helpers.SfListViewHelper.FlipOffset(this.ListView, verticalOffset);
             }
 
-            // The tick still scrolls once more after stopping, because the code below runs whether
-            // or not the stop condition was met.
             if (!sfListViewHelper.IsInDragging || this.CanStopAutoScroll(verticalOffset, this.isDown))
             {
                 this.StopAutoScrolling();
+                return;
             }
 
             if (hasRTLHasHorizontalRTL)

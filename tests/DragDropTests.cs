@@ -142,6 +142,14 @@ namespace Tests
             Assert.Equal(100, listView.GetVisualTreeDescendants().OfType<ScrollView>().Single().ScrollY);
             Assert.Contains(Rows(listView), row => ((Person)row.BindingContext).Name == "Person 10");
             Assert.Equal(new Rect(0, 450, 300, 50), listView.GetVisualTreeDescendants().OfType<DragItemView>().Single().Bounds);
+
+            for (int tick = 0; tick < 30; tick++)
+            {
+                host.TickTimers();
+            }
+
+            Assert.Equal(1100, listView.GetVisualTreeDescendants().OfType<ScrollView>().Single().ScrollY);
+            Assert.False(listView.AutoScroller.IsInAutoScrolling);
             host.Touch(row, PointerActions.Released, host.ToLocal(row, new Point(10, 375)));
         }
     }
