@@ -64,6 +64,8 @@ namespace Syncfusion.Maui.ListView
                         listView.PropertyChanged += ListView_PropertyChanged;
                         ProcessTouchListener();
                     }
+                    else
+                        this.RemoveTouchListener(this);
                 }
             }
         }

@@ -124,6 +124,9 @@ namespace Tests
             Assert.Equal(new Rect(0, 200, 300, 50), listView.GetVisualTreeDescendants().OfType<DragItemView>().Single().Bounds);
             host.Touch(indicator, PointerActions.Released, host.ToLocal(indicator, new Point(5, 205)));
             Assert.Equal("Drop Person 2 2>4", events.Last());
+
+            ((DragIndicatorView)indicator).ListView = null!;
+            Assert.Empty(TouchListenerExtension.GetTouchListeners(indicator));
         }
 
         [Fact]
