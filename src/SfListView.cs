@@ -1335,12 +1335,16 @@ namespace Syncfusion.Maui.ListView
 
         static void TapCommandChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            if (oldValue is ICommand oldCommand)
+            {
+                oldCommand.CanExecuteChanged -= ((SfListView)bindable).OnCommandCanExecuteChanged;
+            }
+
             // Only a non-null ICommand value reaches the change notification. Setting the command
             // to null raises nothing from this handler.
             if (bindable is SfListView listView && newValue is ICommand command)
             {
                 command.CanExecuteChanged += listView.OnCommandCanExecuteChanged;
-                command.CanExecuteChanged -= listView.OnCommandCanExecuteChanged;
                 // This raises the property change for TapCommand by name, so listeners see the new
                 // command.
                 listView.OnPropertyChanged(TapCommandProperty.PropertyName);

@@ -125,6 +125,13 @@ namespace Tests
 
             Assert.Equal(((IList<Person>)listView.ItemsSource)[0], listView.SelectedItem);
             Assert.Equal(new[] { "double Header ", "double Item Person { Name = Person 0 }", "long Person { Name = Person 1 }", "long command Person { Name = Person 1 }", "right Person { Name = Person 2 } {X=10 Y=160}" }, events);
+
+            var first = new CountingCommand();
+            var second = new CountingCommand();
+            listView.TapCommand = first;
+            listView.TapCommand = second;
+            Assert.Equal(0, first.Handlers);
+            Assert.Equal(1, second.Handlers);
         }
 
         [Fact]
@@ -177,6 +184,22 @@ namespace Tests
         private class Model
         {
             public object? Selected { get; set; }
+        }
+
+        /// <summary>
+        /// A command that counts the handlers of its CanExecuteChanged.
+        /// </summary>
+        private class CountingCommand : System.Windows.Input.ICommand
+        {
+            public int Handlers { get; private set; }
+
+            public event EventHandler? CanExecuteChanged { add => this.Handlers++; remove => this.Handlers--; }
+
+            public bool CanExecute(object? parameter) => true;
+
+            public void Execute(object? parameter)
+            {
+            }
         }
     }
 }
