@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.ListView;
 /// This label handles text color, font size and background color changes for group header items.
 /// Note: The background color is applied to the parent group header item.
 /// </remarks>
-internal class GroupHeaderLabel : Label
+internal partial class GroupHeaderLabel : Label
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="GroupHeaderLabel"/> class.
