@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.ListView;
 /// <remarks>
 /// This label manages the text color, font size and background of ListView items through theme resources.
 /// </remarks>
-internal class ListViewItemLabel : Label
+internal partial class ListViewItemLabel : Label
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="ListViewItemLabel"/> class.
