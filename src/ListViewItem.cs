@@ -363,6 +363,8 @@ namespace Syncfusion.Maui.ListView
 
         internal virtual bool CanSwipe()
         {
+            if (ListViewItemInfo?.ItemType != ItemType.Item)
+                return false;
             return true;
         }
 

@@ -112,6 +112,13 @@ namespace Tests
             Drag(host, row, 10, 150, 25);
             Assert.All(events, item => Assert.StartsWith("starting", item));
             Assert.Equal(new Rect(0, 0, 300, 50), row.Bounds);
+
+            events.Clear();
+            listView.HeaderTemplate = new DataTemplate(() => new Label { Text = "Header" });
+            listView.HeaderSize = 50;
+            host.Layout();
+            Drag(host, Rows(listView)[0], 10, 150, 25);
+            Assert.Empty(events);
         }
 
         [Fact]
