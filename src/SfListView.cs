@@ -2678,6 +2678,12 @@ namespace Syncfusion.Maui.ListView
             // Display items are searched, not the raw ItemsSource. With grouping or filtering, the
             // index can differ from the item's place in the source collection.
             var dataIndex = DataSource.DisplayItems.IndexOf(itemData);
+            // An item that the display items do not hold scrolls nothing.
+            if (dataIndex < 0)
+            {
+                return;
+            }
+
             // The row index passed on counts the rows that the layout builds ahead of the display
             // index: the header, pinned or not, and a load-more row placed AboveItem, manual or busy.
             // For example, display index 4 with a header and an AboveItem load-more row scrolls to row 6.

@@ -158,6 +158,8 @@ namespace Tests
             Assert.Equal(1000, ScrollViewOf(listView).ScrollY);
             listView.ScrollTo(people[40], ScrollToPosition.MakeVisible);
             Assert.Equal(1690, ScrollViewOf(listView).ScrollY);
+            listView.ScrollTo(new Person("Nobody"), ScrollToPosition.Start);
+            Assert.Equal(1690, ScrollViewOf(listView).ScrollY);
 
             listView.HeaderTemplate = null;
             listView.LoadMoreOption = LoadMoreOption.Auto;
