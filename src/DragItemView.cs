@@ -72,7 +72,7 @@ public class DragItemView : SfContentView
 
             if (this.ListViewItem.IsSelected && listView.SelectedItemTemplate == null)
             {
-                Paint? backgroundbrush = (Paint)listView.SelectionBackground;
+                Paint? backgroundbrush = listView.SelectionBackground;
                 canvas.SetFillPaint(backgroundbrush, dirtyRect);
                 // A default CornerRadius is all zeros, so a plain rectangle fill gives the same
                 // result as a rounded one.

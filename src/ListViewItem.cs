@@ -199,10 +199,10 @@ namespace Syncfusion.Maui.ListView
                 return;
             }
 
-            if (ListViewItemInfo!.ListView != null && (ListViewItemInfo!.ListView as SfListView)?.Handler != null && (ListViewItemInfo!.ListView as SfListView)?.Handler!.PlatformView != null)
+            if (ListViewItemInfo!.ListView != null && ListViewItemInfo.ListView.Handler != null && ListViewItemInfo.ListView.Handler.PlatformView != null)
             {
 #if WINDOWS
-                ((ListViewItemInfo!.ListView as SfListView)?.Handler?.PlatformView as LayoutPanelExt)?.Focus(FocusState.Programmatic);
+                (ListViewItemInfo!.ListView.Handler?.PlatformView as LayoutPanelExt)?.Focus(FocusState.Programmatic);
 #endif
             }
 
@@ -627,7 +627,7 @@ namespace Syncfusion.Maui.ListView
 
                 if (DeviceInfo.Platform == DevicePlatform.iOS || DeviceInfo.Platform == DevicePlatform.MacCatalyst)
                 {
-                    if (ClipRect == Rect.Zero && Clip != null && Clip is Microsoft.Maui.Controls.Shapes.RectangleGeometry && (Clip as Microsoft.Maui.Controls.Shapes.RectangleGeometry)!.Rect != Bounds)
+                    if (ClipRect == Rect.Zero && Clip is Microsoft.Maui.Controls.Shapes.RectangleGeometry clipGeometry && clipGeometry.Rect != Bounds)
                     {
                         this.ApplyClip(null, 0, false, false, true, false, 0);
                     }

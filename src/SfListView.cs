@@ -1163,7 +1163,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object EmptyView
         {
-            get { return (object)GetValue(EmptyViewProperty); }
+            get { return GetValue(EmptyViewProperty); }
             set { SetValue(EmptyViewProperty, value); }
         }
         #endregion
@@ -1315,7 +1315,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object LongPressCommandParameter
         {
-            get { return (object)GetValue(LongPressCommandParameterProperty); }
+            get { return GetValue(LongPressCommandParameterProperty); }
             set { SetValue(LongPressCommandParameterProperty, value); }
         }
         #endregion
@@ -1377,7 +1377,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object TapCommandParameter
         {
-            get { return (object)GetValue(TapCommandParameterProperty); }
+            get { return GetValue(TapCommandParameterProperty); }
             set { SetValue(TapCommandParameterProperty, value); }
         }
         #endregion
@@ -1420,7 +1420,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object RightTapCommandParameter
         {
-            get { return (object)GetValue(RightTapCommandParameterProperty); }
+            get { return GetValue(RightTapCommandParameterProperty); }
             set { SetValue(RightTapCommandParameterProperty, value); }
         }
 
@@ -1442,7 +1442,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object LoadMoreCommandParameter
         {
-            get { return (object)GetValue(LoadMoreCommandParameterProperty); }
+            get { return GetValue(LoadMoreCommandParameterProperty); }
             set { SetValue(LoadMoreCommandParameterProperty, value); }
         }
         #endregion
@@ -1490,7 +1490,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object SelectionChangedCommandParameter
         {
-            get { return (object)GetValue(SelectionChangedCommandParameterProperty); }
+            get { return GetValue(SelectionChangedCommandParameterProperty); }
             set { SetValue(SelectionChangedCommandParameterProperty, value); }
         }
 
@@ -1974,7 +1974,7 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         public object CurrentItem
         {
-            get { return (object)GetValue(CurrentItemProperty); }
+            get { return GetValue(CurrentItemProperty); }
             set { SetValue(CurrentItemProperty, value); }
         }
 
@@ -2002,7 +2002,7 @@ namespace Syncfusion.Maui.ListView
         /// </remarks>
         public object SelectedItem
         {
-            get { return (object)GetValue(SelectedItemProperty); }
+            get { return GetValue(SelectedItemProperty); }
             set { SetValue(SelectedItemProperty, value); }
         }
 

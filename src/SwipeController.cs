@@ -805,9 +805,9 @@ namespace Syncfusion.Maui.ListView
 
                 // With a template selector, the panel's content is rebuilt only when the selected
                 // template differs from the current one.
-                if (this.ListView!.StartSwipeTemplate is DataTemplateSelector)
+                if (this.ListView!.StartSwipeTemplate is DataTemplateSelector selector)
                 {
-                    var template = (this.ListView.StartSwipeTemplate as DataTemplateSelector)!.SelectTemplate(itemInfo.DataItem!, this.ListView);
+                    var template = selector.SelectTemplate(itemInfo.DataItem!, this.ListView);
                     if (this.StartSwipeView.Template != template)
                     {
                         this.StartSwipeView.AddItemChild(template);
@@ -825,9 +825,9 @@ namespace Syncfusion.Maui.ListView
 
                 this.EndSwipeView.BindingContext = itemInfo!.DataItem;
 
-                if (this.ListView.EndSwipeTemplate is DataTemplateSelector)
+                if (this.ListView.EndSwipeTemplate is DataTemplateSelector selector)
                 {
-                    var template = (this.ListView.EndSwipeTemplate as DataTemplateSelector)!.SelectTemplate(itemInfo.DataItem!, this.ListView);
+                    var template = selector.SelectTemplate(itemInfo.DataItem!, this.ListView);
                     if (this.EndSwipeView.Template != template)
                     {
                         this.EndSwipeView.AddItemChild(template);

@@ -300,9 +300,9 @@ namespace Syncfusion.Maui.ListView
         {
             Template = template;
             var content = template.CreateContent();
-            if (content is ViewCell)
+            if (content is ViewCell cell)
             {
-                AddChild((content as ViewCell).View);
+                AddChild(cell.View);
             }
             else
             {

@@ -19,7 +19,7 @@ namespace Tests
         public static (ICanvas Canvas, List<string> Calls) Create()
         {
             var canvas = DispatchProxy.Create<ICanvas, RecordingCanvas>();
-            return (canvas, ((RecordingCanvas)(object)canvas).Calls);
+            return (canvas, ((RecordingCanvas)canvas).Calls);
         }
 
         /// <summary>
