@@ -106,11 +106,10 @@ namespace Syncfusion.Maui.ListView
                 }
                 else if (e.Action == PointerActions.Moved)
                 {
-                    Point currentRawPoint = new Point(rawPoints.X, rawPoints.Y);
                     // The offset is measured from the press point, not from the previous move. A
                     // press at (40, 100) and a move to (40, 160) give an offset of (0, 60).
-                    Point offset = new Point(currentRawPoint.X - downX, currentRawPoint.Y - downY);
-                    this.ListView.DragDropController.HandleTouchInteractions(null, GestureStatus.Running, offset, currentRawPoint);
+                    Point offset = new Point(rawPoints.X - downX, rawPoints.Y - downY);
+                    this.ListView.DragDropController.HandleTouchInteractions(null, GestureStatus.Running, offset, rawPoints);
                 }
                 else if (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled)
                 {

@@ -564,7 +564,7 @@ namespace Syncfusion.Maui.ListView
                         {
                             IsMouseHover = false;
                         }
-                        else if (!isSelected && ListViewItemInfo!.ListView.SelectionMode != SelectionMode.None && ListViewItemInfo!.ListView.SelectionMode != SelectionMode.None)
+                        else if (!isSelected && ListViewItemInfo!.ListView.SelectionMode != SelectionMode.None)
                         {
                             IsMouseHover = true;
                         }
@@ -699,7 +699,6 @@ namespace Syncfusion.Maui.ListView
                 Thickness itemBorderPadding = listView.ItemBorderPadding;
                 Thickness borderMargin = listView.ItemBorderMargin;
                 Thickness borderThickness = listView.ItemBorderThickness;
-                Thickness itemPadding = listView.ItemPadding;
                 CornerRadius cornerRadius = listView.ItemBorderRadius;
                 bool hasEvenThickness = listView.HasEvenThickness(borderThickness);
 
@@ -736,7 +735,7 @@ namespace Syncfusion.Maui.ListView
                 {
                     effectsRenderer.RippleColorBrush = listView.RippleColor;
                     effectsRenderer.RippleBounds = borderRect;
-                    effectsRenderer.IsClipCorner = itemCornerRadius == 0 || !hasEvenThickness ? true : false;
+                    effectsRenderer.IsClipCorner = itemCornerRadius == 0 || !hasEvenThickness;
                     effectsRenderer.SetCornerRadius(effectsRenderer.IsClipCorner ? 0 : itemCornerRadius);
                     effectsRenderer?.DrawEffects(canvas, itemCornerRadius != 0 && hasEvenThickness);
                 }
@@ -922,10 +921,9 @@ namespace Syncfusion.Maui.ListView
             }
 
             var listView = ListViewItemInfo.ListView;
-            var isItemBorderSelected = this != null ? this.IsBorderSelected : false;
             var isInKeyFocus = listView.SelectionController.IsInKeyFocus;
 
-            if (IsBorderSelected && isItemBorderSelected && isInKeyFocus)
+            if (IsBorderSelected && isInKeyFocus)
             {
                 canvas.StrokeColor = listView.FocusBorderColor;
                 canvas.StrokeSize = (float)(listView.FocusBorderThickness);
@@ -971,10 +969,9 @@ namespace Syncfusion.Maui.ListView
             {
                 if (e.Action == PointerActions.Moved)
                 {
-                    var rawPoint = new Point(RawPoints.X, RawPoints.Y);
-                    var point = new Point(rawPoint.X - downX, rawPoint.Y - downY);
+                    var point = new Point(RawPoints.X - downX, RawPoints.Y - downY);
 
-                    ListViewItemInfo.ListView.DragDropController.HandleTouchInteractions(ListViewItemInfo, GestureStatus.Running, point, rawPoint);
+                    ListViewItemInfo.ListView.DragDropController.HandleTouchInteractions(ListViewItemInfo, GestureStatus.Running, point, RawPoints);
                 }
                 else if (e.Action == PointerActions.Released || e.Action == PointerActions.Cancelled)
                 {

@@ -109,7 +109,6 @@ namespace Syncfusion.Maui.ListView
         /// </summary>
         internal IList<double> GetLineSizes(double viewSize)
         {
-            var listView = this.ListView!;
             var sizes = new double[this.Lines.Count];
             for (int index = 0; index < sizes.Length; index++)
             {

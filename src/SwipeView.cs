@@ -106,10 +106,7 @@ namespace Syncfusion.Maui.ListView
             }
             var line = layout.GetVisibleLineInfo(index);
 
-            var itemSpacing = Syncfusion.Maui.ListView.Helpers.SfListViewHelper.CheckEmptyView(listView) ? Thickness.Zero : listView.ItemSpacing;
             double itemWidth = item.Width;
-            double itemSpacingRight = itemSpacing.Right;
-            double itemSpacingLeft = itemSpacing.Left;
 
             bool hasStickyGroupHeader = Syncfusion.Maui.ListView.Helpers.SfListViewHelper.HasStickyGroupHeader(listView);
 
@@ -201,11 +198,6 @@ namespace Syncfusion.Maui.ListView
 
             var line = layout.GetVisibleLineInfo(index);
 
-            var itemSpacing = Syncfusion.Maui.ListView.Helpers.SfListViewHelper.CheckEmptyView(listView) ? Thickness.Zero : listView.ItemSpacing;
-            double itemWidth = item.Width;
-            double itemSpacingRight = itemSpacing.Right;
-            double itemSpacingLeft = itemSpacing.Left;
-
             var hasStickyGroupHeader = Syncfusion.Maui.ListView.Helpers.SfListViewHelper.HasStickyGroupHeader(listView);
 
             double swipeOffset = itemInfo.SwipeOffset;
@@ -243,8 +235,6 @@ namespace Syncfusion.Maui.ListView
         /// <param name="item">The listView Item.</param>
         internal void MeasureSwipeView(ListViewItem item)
         {
-            var swipeOffset = item.ListViewItemInfo.SwipeOffset;
-            var absoluteSwipeOffset = Math.Abs(swipeOffset);
             if (ListView.Orientation == ItemsLayoutOrientation.Vertical)
             {
                 if (item.ListViewItemInfo.SwipeOffset > 0)
@@ -308,8 +298,6 @@ namespace Syncfusion.Maui.ListView
             {
                 AddChild((View)content);
             }
-
-            content = null;
         }
 
         /// <summary>
