@@ -1562,7 +1562,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(LoadMorePosition),
                 typeof(SfListView),
                 LoadMorePosition.BelowItem,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets the position of the load more item functionality in the list.
@@ -1589,7 +1589,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(bool),
                 typeof(SfListView),
                 false,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets a value indicating whether to enable lazy loading.
@@ -1811,7 +1811,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(bool),
                 typeof(SfListView),
                 defaultValue: false,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets a value indicating whether group items can be expanded or collapsed.
@@ -1885,7 +1885,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(TouchGesture),
                 typeof(SfListView),
                 TouchGesture.Tap,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets the selection gesture for performing item selection.
@@ -2435,7 +2435,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(bool),
                 typeof(SfListView),
                 true,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets a value indicating whether scroll bar is enabled or not.
@@ -2457,7 +2457,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(Brush),
                 typeof(SfListView),
                 null,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets a value that colour the mouse hoveer.
@@ -2481,7 +2481,7 @@ namespace Syncfusion.Maui.ListView
                 null,
                 BindingMode.Default,
                 null,
-                (b, o, n) => OnPropertyChanged(b, o, n));
+                OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets a value that colour the item background on press gesture.
@@ -2502,7 +2502,7 @@ namespace Syncfusion.Maui.ListView
             BindableProperty.Create(nameof(FocusBorderColor),
                 typeof(Color),
                 typeof(SfListView),
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// Gets or sets the color of the focus item border that indicates the focused item in the list.
@@ -2524,7 +2524,7 @@ namespace Syncfusion.Maui.ListView
                 typeof(double),
                 typeof(SfListView),
                 0d,
-                propertyChanged: (b, o, n) => OnPropertyChanged(b, o, n));
+                propertyChanged: OnPropertyChanged);
 
         /// <summary>
         /// A property which determines the thickness around the border of the focus item in the list.
