@@ -235,14 +235,14 @@ namespace Syncfusion.Maui.ListView
         private bool CanAutoScroll(double start, double end, ref bool isDown)
         {
             VisualContainer visualContainer = this.ListView.VisualContainer;
-            var verticalOffset = visualContainer.ScrollOffset;
+            var scrollOffset = visualContainer.ScrollOffset;
             bool hasHorizontalRTL = Helpers.SfListViewHelper.HasHorizontalRTL(this.ListView);
 
             // Round the scroll bound by ignoring the decimalal points with out rounding to higher value as we are preventing the auto scroll while scrolling towards the edge
             // So even if there is one pixel less with the decimal value it will result in wrong evaluation.
             // By Rounding the value we are ignoring.
-            double end1 = (hasHorizontalRTL ? Math.Round(this.ScrollBounds.X + verticalOffset) : Math.Round(this.ScrollBounds.Y + verticalOffset));
-            double start1 = (hasHorizontalRTL ? Math.Round(this.ScrollBounds.Y + verticalOffset) : Math.Round(this.ScrollBounds.X + verticalOffset));
+            double visibleEnd = (hasHorizontalRTL ? Math.Round(this.ScrollBounds.X + scrollOffset) : Math.Round(this.ScrollBounds.Y + scrollOffset));
+            double visibleStart = (hasHorizontalRTL ? Math.Round(this.ScrollBounds.Y + scrollOffset) : Math.Round(this.ScrollBounds.X + scrollOffset));
             var headerExtent = visualContainer.ScrollRows.HeaderExtent;
             var totalExtent = visualContainer.TotalExtent;
 
@@ -251,21 +251,21 @@ namespace Syncfusion.Maui.ListView
             {
                 // Returning false here makes PerformAutoScroll stop any running timer as soon as
                 // the drag leaves the visible bounds.
-                if (start < start1 || end > end1)
+                if (start < visibleStart || end > visibleEnd)
                 {
                     return false;
                 }
             }
 
             // end
-            if (hasHorizontalRTL ? (end1 > 0 && end < end1 + this.ScrollMargin) : (end > end1 - this.ScrollMargin && end1 < totalExtent - headerExtent))
+            if (hasHorizontalRTL ? (visibleEnd > 0 && end < visibleEnd + this.ScrollMargin) : (end > visibleEnd - this.ScrollMargin && visibleEnd < totalExtent - headerExtent))
             {
                 isDown = true;
                 return true;
             }
 
             // start
-            if (hasHorizontalRTL ? start > start1 - this.ScrollMargin && start1 < totalExtent : start1 > ScrollBounds.X && start < start1 + this.ScrollMargin)
+            if (hasHorizontalRTL ? start > visibleStart - this.ScrollMargin && visibleStart < totalExtent : visibleStart > ScrollBounds.X && start < visibleStart + this.ScrollMargin)
             {
                 isDown = false;
                 return true;
@@ -330,40 +330,40 @@ namespace Syncfusion.Maui.ListView
         /// <param name="e">An EventArgs that contains the event data.</param>
         private void Timer_Tick(object? sender, EventArgs e)
         {
-            var sfListViewHelper = this.ListView.DragDropController;
-            bool hasRTLHasHorizontalRTL = Helpers.SfListViewHelper.HasHorizontalRTL(this.ListView);
+            var dragDropController = this.ListView.DragDropController;
+            bool hasHorizontalRTL = Helpers.SfListViewHelper.HasHorizontalRTL(this.ListView);
 
-            double verticalOffset = this.ListView.VisualContainer.ScrollOffset;
+            double scrollOffset = this.ListView.VisualContainer.ScrollOffset;
 
             // Take full freedom for scrolling with RTL
             if (Helpers.SfListViewHelper.CanFlipScrollOffsetOnRTL(this.ListView, false))
             {
-                hasRTLHasHorizontalRTL = true;
-                verticalOffset = Helpers.SfListViewHelper.FlipOffset(this.ListView, verticalOffset);
+                hasHorizontalRTL = true;
+                scrollOffset = Helpers.SfListViewHelper.FlipOffset(this.ListView, scrollOffset);
             }
 
-            if (!sfListViewHelper.IsInDragging || this.CanStopAutoScroll(verticalOffset, this.isDown))
+            if (!dragDropController.IsInDragging || this.CanStopAutoScroll(scrollOffset, this.isDown))
             {
                 this.StopAutoScrolling();
                 return;
             }
 
-            if (hasRTLHasHorizontalRTL)
+            if (hasHorizontalRTL)
             {
                 // In horizontal right-to-left layouts the offset runs opposite to the visual
                 // direction, so moving towards the end subtracts 50 and moving towards the start
                 // adds 50; the step is a fixed 50 per tick whatever the interval.
-                verticalOffset = this.isDown ? verticalOffset - 50 : verticalOffset + 50;
+                scrollOffset = this.isDown ? scrollOffset - 50 : scrollOffset + 50;
             }
             else
             {
-                verticalOffset = this.isDown ? verticalOffset + 50 : verticalOffset - 50;
+                scrollOffset = this.isDown ? scrollOffset + 50 : scrollOffset - 50;
             }
 
             // Make sure the offset is never negative.
-            if (verticalOffset < 0)
+            if (scrollOffset < 0)
             {
-                verticalOffset = 0;
+                scrollOffset = 0;
             }
 
             // Set before scrolling so that a later stop resets the dragged item.
@@ -376,7 +376,7 @@ namespace Syncfusion.Maui.ListView
             }
 
             // The offset is truncated to an integer, so 120.9 becomes 120.
-            this.ListView.VisualContainer.ScrollOwner.ScrollPosition = (int)verticalOffset;
+            this.ListView.VisualContainer.ScrollOwner.ScrollPosition = (int)scrollOffset;
         }
     }
 }

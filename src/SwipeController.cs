@@ -453,7 +453,7 @@ namespace Syncfusion.Maui.ListView
         }
 
 
-        internal void LayoutSwipeView(ListViewItemInfoBase? itemInfo, Boolean canAnimate)
+        internal void LayoutSwipeView(ListViewItemInfoBase? itemInfo, bool canAnimate)
         {
 
             this.ListView.ItemsLayout!.LayoutSwipedItem(itemInfo!.Element!, false, canAnimate);
@@ -574,7 +574,7 @@ namespace Syncfusion.Maui.ListView
             // With no ListView, the swipe axis defaults to vertical orientation.
             bool isVertical = this.ListView == null || this.ListView.Orientation == ItemsLayoutOrientation.Vertical;
             var position = isVertical ? (point.X - this.initialPoint.X) : (point.Y - this.initialPoint.Y);
-            var rowDeltaY = isVertical ? (point.Y - this.initialPoint.Y) : (point.X - this.initialPoint.X); 
+            var crossAxisDelta = isVertical ? (point.Y - this.initialPoint.Y) : (point.X - this.initialPoint.X); 
 
             if (!this.IsInSwiping)
             {           
@@ -582,7 +582,7 @@ namespace Syncfusion.Maui.ListView
                 // only when that travel is larger than the cross-axis travel. Ties go to
                 // scrolling. For example, 10 across and 10 down is not a swipe, while 10 across
                 // and 4 down is.
-                if ((Math.Abs(position) < 7) || (Math.Abs(rowDeltaY) >= Math.Abs(position)))
+                if ((Math.Abs(position) < 7) || (Math.Abs(crossAxisDelta) >= Math.Abs(position)))
                 {
                     return false;
                 }
