@@ -2381,7 +2381,7 @@ namespace Syncfusion.Maui.ListView
         }
         #endregion
 
-        #region IParallex IPullToRefresh IKeyboardListner
+        #region IParallaxView IPullToRefresh IKeyboardListener
         Size IParallaxView.ScrollableContentSize
         {
             get { return scrollableContentSize; }
