@@ -7,7 +7,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 10: auto-fit row sizes and QueryItemSize.
+    /// Auto-fit row sizes and QueryItemSize.
     /// </summary>
     public class AutoFitTests
     {

@@ -9,7 +9,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 6: reordering rows by drag and drop.
+    /// Reordering rows by drag and drop.
     /// </summary>
     public class DragDropTests
     {

@@ -8,7 +8,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 12: the filtering UI.
+    /// The filtering UI.
     /// </summary>
     public class FilteringUITests
     {

@@ -8,7 +8,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 8: grid layout and item spacing.
+    /// Grid layout and item spacing.
     /// </summary>
     public class GridLayoutTests
     {

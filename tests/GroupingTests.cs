@@ -9,7 +9,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 3: grouping, sorting and filtering through DataSource, with group headers.
+    /// Grouping, sorting and filtering through DataSource, with group headers.
     /// </summary>
     public class GroupingTests
     {

@@ -8,7 +8,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 2: header, footer and the empty view.
+    /// Header, footer and the empty view.
     /// </summary>
     public class HeaderFooterTests
     {

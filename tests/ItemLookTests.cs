@@ -9,7 +9,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 9: how rows look: borders, separators, selection, hover, press, focus.
+    /// How rows look: borders, separators, selection, hover, press, focus.
     /// </summary>
     public class ItemLookTests
     {

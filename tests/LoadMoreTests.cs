@@ -7,7 +7,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 7: load more.
+    /// Load more.
     /// </summary>
     public class LoadMoreTests
     {

@@ -8,7 +8,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 11: scrolling.
+    /// Scrolling.
     /// </summary>
     public class ScrollingTests
     {

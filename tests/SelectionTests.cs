@@ -8,7 +8,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 4: tap, double tap, long press, right tap: events, commands, selection and keyboard.
+    /// Tap, double tap, long press, right tap: events, commands, selection and keyboard.
     /// </summary>
     public class SelectionTests
     {

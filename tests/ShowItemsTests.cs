@@ -10,7 +10,7 @@ using Syncfusion.Maui.ListView;
 namespace Tests
 {
     /// <summary>
-    /// Job 1: the list shows its items.
+    /// The list shows its items.
     /// </summary>
     public class ShowItemsTests
     {

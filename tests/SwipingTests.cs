@@ -9,7 +9,7 @@ using static Tests.ShowItemsTests;
 namespace Tests
 {
     /// <summary>
-    /// Job 5: swiping rows.
+    /// Swiping rows.
     /// </summary>
     public class SwipingTests
     {
